@@ -111,7 +111,15 @@ public class LevelFF : MonoBehaviour {
 	}
 
 	public void unlockItem(){
-
+		int length = itemsForUnlock.Length;
+		for (int counter = 0; counter < length; counter++) {
+			// Plate slots carry PlatePlacementFF and are made available through their own method.
+			if (itemsForUnlock [counter].GetComponent<PlatePlacementFF> () != null) {
+				itemsForUnlock [counter].GetComponent<UnlockThingsFF> ().unlockPlates ();
+			} else {
+				itemsForUnlock [counter].GetComponent<UnlockThingsFF> ().unlockItem ();
+			}
+		}
 	}
 
 	/// <summary>

@@ -1,0 +1,91 @@
+using System;
+using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.UI;
+
+/// <summary>
+/// Helpers for building a scene in code the way the engine loads one: objects with their
+/// components and children, inspector values, button bindings and clips with events.
+/// </summary>
+public static class SceneKit
+{
+	/// <summary>An object under parent (null: a root) at a local position, with these components.</summary>
+	public static GameObject Make(string name, GameObject parent, Vector3 localPosition, params Type[] components)
+	{
+		GameObject go = new GameObject(name);
+		if (parent != null)
+		{
+			go.transform.SetParent(parent.transform, false);
+		}
+		go.transform.localPosition = localPosition;
+		foreach (Type type in components)
+		{
+			go.AddComponent(type);
+		}
+		return go;
+	}
+
+	public static GameObject Make(string name, GameObject parent, params Type[] components)
+	{
+		return Make(name, parent, Vector3.zero, components);
+	}
+
+	/// <summary>The component of type T, added if the object lacks it.</summary>
+	public static T Get<T>(this GameObject go) where T : Component, new()
+	{
+		T found = go.GetComponent<T>();
+		return found != null ? found : go.AddComponent<T>();
+	}
+
+	public static GameObject Child(this GameObject go, int index)
+	{
+		return go.transform.GetChild(index).gameObject;
+	}
+
+	/// <summary>An object that starts hidden.</summary>
+	public static GameObject Hidden(this GameObject go)
+	{
+		go.SetActive(false);
+		return go;
+	}
+
+	/// <summary>Binds the button press, as the inspector's On Click list does.</summary>
+	public static void OnClick(this GameObject go, UnityAction action)
+	{
+		go.Get<Button>().onClick.AddListener(action);
+	}
+
+	/// <summary>A clip whose events call the named methods at the given times.</summary>
+	public static AnimationClip Clip(params (string function, float time)[] events)
+	{
+		AnimationClip clip = new AnimationClip();
+		foreach ((string function, float time) in events)
+		{
+			clip.AddEvent(new AnimationEvent { functionName = function, time = time });
+		}
+		return clip;
+	}
+
+	/// <summary>Adds named clips to the object's Animation; a name with no events is a plain clip.</summary>
+	public static Animation Clips(this GameObject go, params string[] names)
+	{
+		Animation animation = go.Get<Animation>();
+		foreach (string name in names)
+		{
+			animation.AddClip(Clip(), name);
+		}
+		return animation;
+	}
+
+	public static T Asset<T>(string name) where T : UnityEngine.Object, new()
+	{
+		return new T { name = name };
+	}
+
+	public static Text Label(this GameObject go, string text)
+	{
+		Text label = go.Get<Text>();
+		label.text = text;
+		return label;
+	}
+}
