@@ -284,14 +284,14 @@ public class FFGameManager : MonoBehaviour
 		array[4] = uiManagerFF.getAchievedStars();
 		// Progress advances only the first time a level is won in time; replays and time-outs
 		// leave the saved level alone.
-		if (!levelManagerFF.levels[currentLevel].GetComponent<LevelFF>().levelIsPlayed && !isTimeOut)
+		if (!levelManagerFF.levels[currentLevel].GetComponent<LevelFF>().levelIsPlayed && !isTimeOut && updateCutomerCounter > 0)
 		{
 			currentLevel++;
 			PlayerPrefs.SetInt(Constants.currentLevelFF, currentLevel);
 		}
 		setCullingMaskOutOfParticles();
 		// A level with no served customers counts as failed even if time did not run out.
-		if (isTimeOut || servedCustomers == 0)
+		if (isTimeOut || updateCutomerCounter == 0)
 		{
 			levelManagerFF.levelFailLM(array);
 		}

@@ -52,9 +52,7 @@ public class GameManager : MonoBehaviour
 
 	private int timeOfLevel;
 
-	// The steakhouse has no order code, so nothing counts served customers yet; both stay 0.
-	private int servedCustomers;
-
+	// The steakhouse has no order code, so nothing counts served customers yet; it stays 0.
 	private int updateCutomerCounter;
 
 	private void Start()
@@ -104,14 +102,14 @@ public class GameManager : MonoBehaviour
 		array[4] = uiManager.getAchievedStars();
 		// Progress advances only the first time a level is won in time; replays and time-outs
 		// leave the saved level alone.
-		if (!levelManager.levels[currentLevel].GetComponent<Level>().levelIsPlayed && !isTimeOut)
+		if (!levelManager.levels[currentLevel].GetComponent<Level>().levelIsPlayed && !isTimeOut && updateCutomerCounter > 0)
 		{
 			currentLevel++;
 			PlayerPrefs.SetInt(Constants.currentLevel, currentLevel);
 		}
 		setCullingMaskOutOfParticles();
 		// A level with no served customers counts as failed even if time did not run out.
-		if (isTimeOut || servedCustomers == 0)
+		if (isTimeOut || updateCutomerCounter == 0)
 		{
 			levelManager.levelFailLM(array);
 		}

@@ -333,6 +333,11 @@ public class KitchenTests
 		Assert.Equal("0", s.Text("Fail Served"));
 		Assert.Equal(1, PlayerPrefs.GetInt(Constants.currentLevelFF));
 		Assert.False(s.Get<Button>("Level 3").enabled);
+
+		// Every customer gone unserved before the time is up fails the level too.
+		s = Kitchen().Play(1, 1).Run("wait 100");
+		Assert.True(s.Shown("Level Fail"));
+		Assert.Equal(0, PlayerPrefs.GetInt(Constants.currentLevelFF));
 		Assert.Empty(Engine.Errors);
 	}
 
