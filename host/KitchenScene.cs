@@ -56,36 +56,9 @@ public static class KitchenScene
 		{ "BurgerUpgrade", "Burger Level" }, { "HotDogUpgrade", "Hot Dog Level" }, { "JuiceUpgrade", "Juice Level" }, { "FriesUpgrade", "Fries Level" },
 	};
 
-	private static Vector3 At(float x, float y)
-	{
-		return new Vector3(x, y, 0f);
-	}
-
 	private static AudioClip Sfx(string name)
 	{
 		return Asset<AudioClip>(name);
-	}
-
-	private static Image Pic(this GameObject go, string sprite, bool shown = true)
-	{
-		Image image = go.Get<Image>();
-		image.sprite = Asset<Sprite>(sprite);
-		image.enabled = shown;
-		return image;
-	}
-
-	private static GameObject Btn(string name, GameObject parent, Vector3 at, UnityAction action)
-	{
-		GameObject button = Make(name, parent, at);
-		button.Pic("button " + name.ToLowerInvariant());
-		button.OnClick(action);
-		return button;
-	}
-
-	/// <summary>A clip of that name whose events call the named methods of the object's scripts.</summary>
-	private static void Event(this GameObject go, string clip, params (string function, float time)[] events)
-	{
-		go.Get<Animation>().AddClip(Clip(events), clip);
 	}
 
 	private static AnimationClip Named(AnimationClip clip, string name)
@@ -142,7 +115,7 @@ public static class KitchenScene
 		canvas.tag = "Canvas";
 		canvas.Get<Canvas>().worldCamera = camera;
 		GameObject kitchen = Make("Kitchen", canvas);
-		kitchen.Pic("kitchen");
+		kitchen.Picture("kitchen");
 		// Layers made now and put at the kitchen's end, so that a dragged copy named as its source
 		// ("Tomato") comes after the source when a command looks the name up.
 		GameObject placedPlates = Make("Placed Plates", null);
@@ -150,15 +123,15 @@ public static class KitchenScene
 		GameObject dragged = Make("Dragged Items", null);
 		// The object copied under each dragged copy, and the one tweened to its own size as a timer.
 		GameObject marker = Make("Drag Marker", kitchen).Hidden();
-		marker.Pic("drag shadow");
+		marker.Picture("drag shadow");
 		GameObject timer = Make("Tween Timer", kitchen).Hidden();
 
 		// A shop item: its next three children are the lock, the tapping hand and the "NEW" label
 		// (the hand and the label show once a level makes the item available).
 		void Shop(GameObject go)
 		{
-			Make(go.name + " Lock", go).Pic("lock");
-			Make(go.name + " Hand", go).Hidden().Pic("hand 1");
+			Make(go.name + " Lock", go).Picture("lock");
+			Make(go.name + " Hand", go).Hidden().Picture("hand 1");
 			GameObject label = Make(go.name + " New", go).Hidden();
 			label.Label("NEW");
 			label.Clips("New Label");
@@ -184,7 +157,7 @@ public static class KitchenScene
 			ItemSpecificationsFF spec = item.Get<ItemSpecificationsFF>();
 			spec.name = name;
 			spec.category = art;
-			spec.normalImage = item.Pic(art).sprite;
+			spec.normalImage = item.Picture(art).sprite;
 			return spec;
 		}
 
@@ -193,7 +166,7 @@ public static class KitchenScene
 		TrashFF trash = bin.Get<TrashFF>();
 		trash.ffGameManager = gm;
 		trash.trashLids = new[] { Asset<Sprite>("bin open"), Asset<Sprite>("bin closed") };
-		bin.Pic("bin").sprite = trash.trashLids[1];
+		bin.Picture("bin").sprite = trash.trashLids[1];
 		trash.itemPlaceSound = Sfx("bin");
 		trash.itemPlaceSource = sounds;
 		GameObject goldCut = Make("Gold Cut", bin, At(0f, 80f), typeof(TransitionAlpha)).Hidden();
@@ -204,7 +177,7 @@ public static class KitchenScene
 
 		// Fries corner: child 0 the drag-fries hint, then the table with its slots.
 		GameObject friesCorner = Make("Fries Corner", kitchen);
-		Make("Drag Fries Hint", friesCorner, At(300f, -120f)).Hidden().Pic("hint drag fries");
+		Make("Drag Fries Hint", friesCorner, At(300f, -120f)).Hidden().Picture("hint drag fries");
 		GameObject friesTable = Make("Fries Table", friesCorner, typeof(TableManagerFF));
 		TableManagerFF table = friesTable.Get<TableManagerFF>();
 		table.ffGameManager = gm;
@@ -245,7 +218,7 @@ public static class KitchenScene
 		GameObject Source(string name, Vector3 at, string levelKey)
 		{
 			GameObject tray = Make(name == "Plate" ? "Plate Stack" : name + " Tray", kitchen, at);
-			Make(name + " Hint", tray, At(0f, 60f)).Pic("hint tap");
+			Make(name + " Hint", tray, At(0f, 60f)).Picture("hint tap");
 			GameObject item = Make(name, tray, typeof(TappingOnItemFF), typeof(ItemSpecificationsFF), typeof(TransitionScale), typeof(BoxCollider2D));
 			item.Get<TappingOnItemFF>().tableManagerFF = table;
 			Spec(item, name, name.ToLowerInvariant());
@@ -259,7 +232,7 @@ public static class KitchenScene
 		plate.Get<ItemSpecificationsFF>().isPlate = true;
 		PlateFF plateFF = plate.Get<PlateFF>();
 		plateFF.placedItems = new[] { "Plate Bun", "Plate Meat", "Plate Extra 1", "Plate Extra 2", "Plate Extra 3" }
-			.Select(n => { GameObject spot = Make(n, plate); spot.Pic("none", false); return spot; }).ToArray();
+			.Select(n => { GameObject spot = Make(n, plate); spot.Picture("none", false); return spot; }).ToArray();
 		GameObject burgerBun = Source("Burger Bun", At(-420f, -250f), "BurgerUpgrade");
 		burgerBun.Get<ItemSpecificationsFF>().isBuger = true;
 		Source("Hot Dog Bun", At(-300f, -250f), "HotDogUpgrade").Get<ItemSpecificationsFF>().isHotDog = true;
@@ -285,7 +258,7 @@ public static class KitchenScene
 			string name = grillNames[i];
 			bool sold = shop.Any(s => s.name == name);
 			GameObject grill = Make(name, grillRow, At(-420f + 110f * (i / 2), i % 2 == 0 ? 0f : 120f), typeof(GrillFF));
-			grill.Pic("grill");
+			grill.Picture("grill");
 			GrillFF g = grill.Get<GrillFF>();
 			g.grillManagerFF = grillManager;
 			g.tableManagerFF = table;
@@ -300,19 +273,19 @@ public static class KitchenScene
 			g.cookSound = Sfx("cooked");
 			g.burnSound = Sfx("burned");
 			g.grillSource = sounds;
-			Make(name + " Fire", grill).Hidden().Pic("fire");
+			Make(name + " Fire", grill).Hidden().Picture("fire");
 			if (sold)
 			{
 				Shop(grill);
 			}
 			else
 			{
-				Make(name + " Hint", grill, At(0f, 60f)).Hidden().Pic("hint drop on plate");
-				Make(name + " Hand", grill).Hidden().Pic("hand 1");
+				Make(name + " Hint", grill, At(0f, 60f)).Hidden().Picture("hint drop on plate");
+				Make(name + " Hand", grill).Hidden().Picture("hand 1");
 				Make(name + " New", grill).Hidden().Label("NEW");
 			}
-			Make(name + " Smoke", grill).Hidden().Pic("smoke");
-			Make(name + " Burn Smoke", grill).Hidden().Pic("black smoke");
+			Make(name + " Smoke", grill).Hidden().Picture("smoke");
+			Make(name + " Burn Smoke", grill).Hidden().Picture("black smoke");
 			grillManager.grills[i] = named[name] = grill;
 		}
 
@@ -329,10 +302,10 @@ public static class KitchenScene
 			placement.isPlatePlaced = sold;
 			if (sold)
 			{
-				slot.Pic("slot locked");
+				slot.Picture("slot locked");
 				for (int part = 1; part <= (burger ? 6 : 4); part++)
 				{
-					Make(name + " Part " + part, slot).Pic("slot part");
+					Make(name + " Part " + part, slot).Picture("slot part");
 				}
 				Shop(slot);
 			}
@@ -361,7 +334,7 @@ public static class KitchenScene
 		cheese.Get<Image>().color = new Color(0.4f, 0.4f, 0.4f, 1f);
 		Shop(cheeseShelf);
 		GameObject onionShelf = Make("Onion Shelf", toppings, At(300f, -250f));
-		Make("Onion Cover", onionShelf).Pic("shelf cover");
+		Make("Onion Cover", onionShelf).Picture("shelf cover");
 		Shop(onionShelf);
 		Topping("Onion", onionShelf, Vector3.zero);
 
@@ -376,11 +349,11 @@ public static class KitchenScene
 			(string machineName, string glassName, string drink) = drinkSpots[i];
 			string art = drink.ToLowerInvariant();
 			GameObject machine = Make(machineName, drinkRow, At(200f + 110f * i, 160f), typeof(ColdDrinkFF));
-			machine.Pic("drink machine");
+			machine.Picture("drink machine");
 			GameObject pouring = Make(machineName + " Pouring", machine, typeof(PouringImages)).Hidden();
 			pouring.Get<PouringImages>().images = new[] { Asset<Sprite>(art + " pouring 1"), Asset<Sprite>(art + " pouring 2") };
-			pouring.Pic(art + " pouring 1");
-			Make(machineName + " Fill", machine).Pic(art + " fill").fillAmount = 0f;
+			pouring.Picture(art + " pouring 1");
+			Make(machineName + " Fill", machine).Picture(art + " fill").fillAmount = 0f;
 			GameObject glass = Make(glassName, i < 2 ? drinkRow : juiceShelf, i < 2 ? At(200f + 110f * i, 60f) : Vector3.zero,
 				typeof(ItemDragFF), typeof(ItemSpecificationsFF), typeof(TransitionScale), typeof(BoxCollider2D));
 			glass.tag = i.ToString();
@@ -405,7 +378,7 @@ public static class KitchenScene
 
 		// Fryer: 0 basket (child 0 the cooked look), 1 idle, 2 oil, 3 bubbles, 4 first-tap hint.
 		GameObject fryer = Make("Fryer", kitchen, At(300f, -60f), typeof(FriesFF), typeof(TransitionScale));
-		fryer.Pic("fryer");
+		fryer.Picture("fryer");
 		FriesFF fryerFF = fryer.Get<FriesFF>();
 		fryerFF.ffGameManager = gm;
 		fryerFF.fries = new[] { Asset<Sprite>("fries raw"), Asset<Sprite>("fries cooked") };
@@ -413,20 +386,20 @@ public static class KitchenScene
 		fryerFF.cookedFries = Sfx("fries ready");
 		fryerFF.itemPlaceSource = sounds;
 		GameObject basket = Make("Fryer Basket", fryer);
-		basket.Pic("fries raw").sprite = fryerFF.fries[0];
-		Make("Fryer Cooked", basket).Pic("fries cooked").color = new Color(1f, 1f, 1f, 0f);
-		Make("Fryer Idle", fryer).Pic("fryer idle");
-		Make("Fryer Oil", fryer).Pic("fryer oil", false);
-		Make("Fryer Bubbles", fryer).Hidden().Pic("bubbles");
-		Make("Fryer Hint", fryer, At(0f, 60f)).Pic("hint tap");
+		basket.Picture("fries raw").sprite = fryerFF.fries[0];
+		Make("Fryer Cooked", basket).Picture("fries cooked").color = new Color(1f, 1f, 1f, 0f);
+		Make("Fryer Idle", fryer).Picture("fryer idle");
+		Make("Fryer Oil", fryer).Picture("fryer oil", false);
+		Make("Fryer Bubbles", fryer).Hidden().Picture("bubbles");
+		Make("Fryer Hint", fryer, At(0f, 60f)).Picture("hint tap");
 		LevelLabel("FriesMachineUpgrade", fryer);
 		gm.friesFF = fryerFF;
 
 		// The cake, all but transparent until dragged.
 		GameObject cake = Make("cake plate", kitchen, At(450f, -120f), typeof(CakeController), typeof(BoxCollider2D));
-		cake.Get<CakeController>().cakeImage = cake.Pic("cake plate");
+		cake.Get<CakeController>().cakeImage = cake.Picture("cake plate");
 		cake.Get<Image>().color = new Color32(255, 255, 255, 1);
-		Make("Cake", cake).Pic("cake").color = new Color32(255, 255, 255, 1);
+		Make("Cake", cake).Picture("cake").color = new Color32(255, 255, 255, 1);
 
 		// Orders: 0 (0 timer, 1 cake icon), 1 burger slots, 2 hot-dog slots, 3 fries, 4 drink. "Open"
 		// plays the arrival whose event shows the order, "Close" the leaving whose event reports it;
@@ -438,7 +411,7 @@ public static class KitchenScene
 			string name = "Order " + (i + 1);
 			GameObject order = Make(name, orderRow, At(-450f + 300f * i, 200f), typeof(OrderFF), typeof(OrderTriggerFF), typeof(Animator), typeof(BoxCollider2D), typeof(MISC)).Hidden();
 			order.tag = i.ToString();
-			order.Pic("customer");
+			order.Picture("customer");
 			OrderFF o = order.Get<OrderFF>();
 			o.orderManagerFF = orderManager;
 			o.requiredInfoTosendBackForCalculation = new int[3];
@@ -450,14 +423,14 @@ public static class KitchenScene
 			animator.BindBool("Open", Named(Clip(("showOrder", 0.5f)), "Customer In"));
 			animator.BindBool("Close", Named(Clip(("orderTerminatedLoadOrderOrder", 1f), ("hidITeself", 1.05f)), "Customer Out"));
 			GameObject top = Make(name + " Timer", order).Hidden();
-			Make(name + " Time", top).Pic("order timer", false);
-			Make(name + " Cake", top).Hidden().Pic("cake icon", false);
+			Make(name + " Time", top).Picture("order timer", false);
+			Make(name + " Cake", top).Hidden().Picture("cake icon", false);
 			foreach ((string part, int count) in new[] { ("Burger", 5), ("Hot Dog", 5), ("Fries", 1), ("Drink", 1) })
 			{
 				GameObject group = Make(name + " " + part, order).Hidden();
 				for (int n = 1; n <= count; n++)
 				{
-					Make(name + " " + part + (count > 1 ? " " + n : " Item"), group, typeof(OrderDataFF)).Hidden().Pic("none", false);
+					Make(name + " " + part + (count > 1 ? " " + n : " Item"), group, typeof(OrderDataFF)).Hidden().Picture("none", false);
 				}
 			}
 			orderManager.orders[i] = order;
@@ -476,7 +449,7 @@ public static class KitchenScene
 		score.scoreAnims = scoreObject.Clips("Coin Bar");
 		score.addScoreSound = Sfx("score");
 		score.addScoreSource = sounds;
-		Make("Score Icon", scoreObject).Pic("score");
+		Make("Score Icon", scoreObject).Picture("score");
 		Make("Score Text", scoreObject).Label("0");
 		GameObject coinsObject = Make("Coins", hud, At(-250f, 320f), typeof(CoinsFF));
 		CoinsFF coins = coinsObject.Get<CoinsFF>();
@@ -485,25 +458,25 @@ public static class KitchenScene
 		coins.addCoinsSound = Sfx("coins");
 		coins.addCoinsSource = sounds;
 		GameObject bar = Make("Coins Bar", coinsObject);
-		bar.Pic("coin bar").fillAmount = 0f;
+		bar.Picture("coin bar").fillAmount = 0f;
 		Make("Coins Text", bar).Label("0");
 		for (int s = 1; s <= 3; s++)
 		{
-			Make("Bar Star " + s, bar, At(-60f + 40f * s, 30f)).Pic("star empty");
+			Make("Bar Star " + s, bar, At(-60f + 40f * s, 30f)).Picture("star empty");
 		}
-		Make("Coins Icon", coinsObject).Pic("coin").gameObject.Clips("Coin Bar");
+		Make("Coins Icon", coinsObject).Picture("coin").gameObject.Clips("Coin Bar");
 		GameObject clockObject = Make("Clock", hud, At(50f, 320f), typeof(ClockFF));
 		ClockFF clock = clockObject.Get<ClockFF>();
 		clock.uiManagerFF = ui;
 		clock.clockSound = Sfx("clock tick");
 		clock.clockSource = sounds;
-		Make("Clock Icon", clockObject).Pic("clock");
+		Make("Clock Icon", clockObject).Picture("clock");
 		Make("Clock Label", clockObject).Label("TIME");
 		Make("Clock Minutes", clockObject).Label("0:");
 		Make("Clock Seconds", clockObject).Label("00");
 		GameObject customers = Make("Customers", hud, At(300f, 320f), typeof(CustomersCountFF));
 		customers.Get<CustomersCountFF>().uiManagerff = ui;
-		Make("Customer Icon", customers).Pic("c0");
+		Make("Customer Icon", customers).Picture("c0");
 		Make("Customers Label", customers).Label("CUSTOMERS");
 		Make("Customers Served", customers).Label("0");
 		Make("Customers Total", customers).Label("/0");
@@ -513,26 +486,26 @@ public static class KitchenScene
 		ui.customerCount = customers;
 		GameObject pauseButton = Make("Pause", hud, At(560f, 320f), typeof(PauseScriptFF));
 		PauseScriptFF pause = pauseButton.Get<PauseScriptFF>();
-		pauseButton.Pic("button pause");
+		pauseButton.Picture("button pause");
 		pauseButton.OnClick(pause.pauseButtonClicked);
 		pause.uiManagerff = ui;
 		pause.pausePopUpSound = Sfx("pause pop up");
 		pause.pausePopDownSound = Sfx("pause pop down");
 		pause.buttonClick = Sfx("button");
 		pause.pauseSource = sounds;
-		Btn("Stop Time", hud, At(560f, 220f), gm.dotimeStopOnGM);
-		Btn("Add Minute", hud, At(560f, 140f), gm.dotimeIncreaseOnGM);
-		Btn("Auto Trash", hud, At(560f, 60f), gm.doAutoTrashOnGM);
-		GameObject adButton = Btn("Ad Button", hud, At(-560f, 200f), ui.clickOnAdButton);
+		MakeButton("Stop Time", hud, At(560f, 220f), gm.dotimeStopOnGM);
+		MakeButton("Add Minute", hud, At(560f, 140f), gm.dotimeIncreaseOnGM);
+		MakeButton("Auto Trash", hud, At(560f, 60f), gm.doAutoTrashOnGM);
+		GameObject adButton = MakeButton("Ad Button", hud, At(-560f, 200f), ui.clickOnAdButton);
 		gm.adButton = adButton.Clips("Ad Button Shake");
-		unlocks.unlockEverythingButton = Btn("Unlock Everything", hud, At(-560f, 120f), unlocks.clickedOnPurchaseEverything);
+		unlocks.unlockEverythingButton = MakeButton("Unlock Everything", hud, At(-560f, 120f), unlocks.clickedOnPurchaseEverything);
 		unlocks.purchasedSprite = new[] { Asset<Sprite>("unlock everything"), Asset<Sprite>("everything unlocked") };
 		// Coins flying to the bar, one per order; each coin's clip is named as the coin.
 		coinAnimations.coins = new GameObject[4];
 		for (int i = 0; i < 4; i++)
 		{
 			GameObject coin = Make("Coin " + (i + 1), hud, At(-450f + 300f * i, 200f), typeof(CoinsAnimationScriptFF), typeof(MISC)).Hidden();
-			coin.Pic("coin");
+			coin.Picture("coin");
 			coin.Get<CoinsAnimationScriptFF>().coinsAnimationManagerff = coinAnimations;
 			coin.Get<CoinsAnimationScriptFF>().coinsBar = coinsObject;
 			coin.Event(coin.name, ("runCoinsBarAnimation", 0.5f), ("hidITeself", 1f));
@@ -543,7 +516,7 @@ public static class KitchenScene
 		GameObject tutorial = Make("Tutorial", canvas, typeof(TotrialFF));
 		TotrialFF totorial = tutorial.Get<TotrialFF>();
 		totorial.hand = Make("Tutorial Hand", tutorial).Hidden();
-		totorial.hand.Pic("hand 1");
+		totorial.hand.Picture("hand 1");
 		totorial.platePosition = named["Burger Slot 1"];
 		totorial.burgerPosition = burgerBun;
 		totorial.dumy = timer;
@@ -552,7 +525,7 @@ public static class KitchenScene
 		// The guide: child 0 the arrow with one TransitionMove a step (plate, bun, hot-dog bun, sausage, patty).
 		GameObject guide = Make("Guide", canvas, typeof(GuideController)).Hidden();
 		GameObject arrow = Make("Guide Arrow", guide, At(-560f, -170f), Enumerable.Repeat(typeof(TransitionMove), 5).ToArray());
-		arrow.Pic("guide arrow");
+		arrow.Picture("guide arrow");
 		Vector3[] steps = { At(-420f, -170f), At(-300f, -170f), At(-560f, 200f), At(-560f, 80f), At(300f, 20f) };
 		TransitionMove[] moves = arrow.GetComponents<TransitionMove>();
 		for (int i = 0; i < 5; i++)
@@ -562,16 +535,16 @@ public static class KitchenScene
 		}
 		GuideController guideController = guide.Get<GuideController>();
 		guideController.girlImage = Make("Guide Girl", guide, At(-450f, 0f));
-		guideController.girlImage.Pic("guide girl");
+		guideController.girlImage.Picture("guide girl");
 		guideController.doText = Make("Guide Text", guide, At(-450f, 120f)).Label("Click on plate twice.");
 		guideController.hand = Make("Guide Hand", guide, At(-560f, -200f));
-		guideController.hand.Pic("hand 1");
+		guideController.hand.Picture("hand 1");
 		guideController.friesHand = Make("Guide Fries Hand", guide, At(300f, -20f)).Hidden();
-		guideController.friesHand.Pic("hand 1");
+		guideController.friesHand.Picture("hand 1");
 
 		// Level selection (LevelManagerFF shows and hides its own object) and the loading doors.
 		GameObject selection = Make("Level Selection", canvas, typeof(LevelManagerFF));
-		selection.Pic("level selection");
+		selection.Picture("level selection");
 		LevelManagerFF levelManager = selection.Get<LevelManagerFF>();
 		levelManager.ffGameManager = gm;
 		levelManager.buttonSound = Sfx("button");
@@ -583,7 +556,7 @@ public static class KitchenScene
 		foreach ((string door, float closed, float open) in new[] { ("Loading Left", -320f, -1000f), ("Loading Right", 320f, 1000f) })
 		{
 			TransitionMove move = Make(door, loading, At(closed, 0f), typeof(TransitionMove)).Get<TransitionMove>();
-			move.gameObject.Pic("loading door");
+			move.gameObject.Picture("loading door");
 			move.startPosition = At(open, 0f);
 			move.endPosition = At(closed, 0f);
 		}
@@ -594,7 +567,7 @@ public static class KitchenScene
 			string name = "Level " + (i + 1);
 			GameObject button = Make(name, levelGrid, At(-450f + 100f * (i % 10), 250f - 110f * (i / 10)), typeof(LevelFF));
 			button.tag = i.ToString();
-			button.Pic("level locked");
+			button.Picture("level locked");
 			LevelFF level = button.Get<LevelFF>();
 			level.levelManagerFF = levelManager;
 			level.complete = Asset<Sprite>("level open");
@@ -609,56 +582,56 @@ public static class KitchenScene
 			level.itemsForUnlock = shop.Where(s => s.level == i).Select(s => named[s.name]).ToArray();
 			button.OnClick(level.clickOnSelectLevelButton);
 			button.Get<Button>().enabled = false;
-			Make(name + " Frame", button).Pic("level frame");
+			Make(name + " Frame", button).Picture("level frame");
 			Make(name + " Number", button).Label((i + 1).ToString());
 			for (int s = 1; s <= 3; s++)
 			{
-				Make(name + " Star " + s, button, At(-40f + 20f * s, -40f)).Pic("star", false);
+				Make(name + " Star " + s, button, At(-40f + 20f * s, -40f)).Picture("star", false);
 			}
 			levelManager.levels[i] = button;
 		}
-		Btn("Home", selection, At(-560f, 320f), levelManager.clickOnHomeButton);
-		Btn("Upgrades", selection, At(560f, 320f), ui.OpenUpgradeMenu);
+		MakeButton("Home", selection, At(-560f, 320f), levelManager.clickOnHomeButton);
+		MakeButton("Upgrades", selection, At(560f, 320f), ui.OpenUpgradeMenu);
 
 		// Target screen: 1 level, 2 -> 1 minimum earning, 3 -> 0 customers; its pop-down hides the overlay.
 		GameObject targetOverlay = Make("Target Overlay", canvas).Hidden();
-		targetOverlay.Pic("black");
+		targetOverlay.Picture("black");
 		GameObject target = Make("Target Screen", targetOverlay, typeof(MISC));
 		target.Clips("Target screen");
 		target.Event("Target screen pop down", ("doOffBlackImage", 0.5f));
 		Make("Target Title", target).Label("TARGET");
 		Make("Target Level", target).Label("");
 		GameObject earning = Make("Target Earning", target);
-		Make("Target Earning Icon", earning).Pic("coin");
+		Make("Target Earning Icon", earning).Picture("coin");
 		Make("Target Earning Value", earning).Label("");
 		GameObject targetCustomers = Make("Target Customers", target);
 		Make("Target Customers Value", targetCustomers).Label("");
-		Btn("Play", target, At(0f, -150f), levelManager.clickOnPlayButton);
+		MakeButton("Play", target, At(0f, -150f), levelManager.clickOnPlayButton);
 		levelManager.targetScreen = target;
 
 		// Shop pop-up: 0 text, 1 OK, 2 Not Now; the pop-up's end freezes the clock, the pop-down's
 		// end hides the overlay.
 		GameObject purchaseOverlay = Make("Purchase Overlay", canvas).Hidden();
-		purchaseOverlay.Pic("black");
+		purchaseOverlay.Picture("black");
 		GameObject purchase = Make("Purchase Dialogue", purchaseOverlay, typeof(MISC));
-		purchase.Pic("dialogue");
+		purchase.Picture("dialogue");
 		purchase.Event("Purchase Pop up shop", ("pauseGame", 0.5f));
 		purchase.Event("Purchase Pop down shop", ("doOffBlackImageOfPurchaseDialogue", 0.5f));
 		Make("Purchase Text", purchase).Label("");
-		Btn("OK", purchase, At(-100f, -100f), unlocks.clockOnOk);
-		Btn("Not Now", purchase, At(100f, -100f), unlocks.clickOnNotNow);
+		MakeButton("OK", purchase, At(-100f, -100f), unlocks.clockOnOk);
+		MakeButton("Not Now", purchase, At(100f, -100f), unlocks.clickOnNotNow);
 		unlocks.purchaseDialogue = purchase;
 		unlocks.unlockThings = shop.Select(s => named[s.name]).ToArray();
 
 		// Pause pop-up under its overlay.
 		GameObject pauseOverlay = Make("Pause Overlay", canvas).Hidden();
-		pauseOverlay.Pic("black");
+		pauseOverlay.Picture("black");
 		GameObject pauseDialogue = Make("Pause Dialogue", pauseOverlay);
-		pauseDialogue.Pic("dialogue");
+		pauseDialogue.Picture("dialogue");
 		pauseDialogue.Clips("Pause Dialogue pop up", "Pause Dialogue pop down");
-		Btn("Resume", pauseDialogue, At(0f, 60f), pause.resumeButtonClicked);
-		Btn("Pause Home", pauseDialogue, At(-100f, -60f), pause.homeButtonClicked);
-		Btn("Pause Restart", pauseDialogue, At(100f, -60f), pause.reStartButtonClicked);
+		MakeButton("Resume", pauseDialogue, At(0f, 60f), pause.resumeButtonClicked);
+		MakeButton("Pause Home", pauseDialogue, At(-100f, -60f), pause.homeButtonClicked);
+		MakeButton("Pause Restart", pauseDialogue, At(100f, -60f), pause.reStartButtonClicked);
 		pause.pauseDialogue = pauseDialogue;
 
 		// Level end: 0-2 stars, 3 -> 1 coins, 4 -> 1 (0 served, 1 total) and 2 -> 0 score; each
@@ -666,21 +639,21 @@ public static class KitchenScene
 		GameObject rateUsPopUp = Make("Rate Us Pop Up", canvas).Hidden();
 		GameObject rateOverlay = Make("Rate Us Overlay", canvas).Hidden();
 		GameObject rateUs = Make("Rate Us Dialogue", rateOverlay);
-		rateUs.Pic("dialogue");
+		rateUs.Picture("dialogue");
 		rateUs.Clips("Rate US Down Animation");
 		GameOverFF GameOver(string prefix, string title, string clip)
 		{
 			GameObject overlay = Make(prefix + " Overlay", canvas).Hidden();
-			overlay.Pic("black");
+			overlay.Picture("black");
 			GameObject dialogue = Make(title, overlay, typeof(GameOverFF));
-			dialogue.Pic("dialogue");
+			dialogue.Picture("dialogue");
 			dialogue.Event(clip, ("setStars", 0.5f), ("showCustomers", 0.6f), ("countCoins", 0.8f), ("countScore", 1f));
 			for (int s = 1; s <= 3; s++)
 			{
-				Make(prefix + " Star " + s, dialogue).Pic("star empty");
+				Make(prefix + " Star " + s, dialogue).Picture("star empty");
 			}
 			GameObject coinsRow = Make(prefix + " Coins", dialogue);
-			Make(prefix + " Coins Icon", coinsRow).Pic("coin");
+			Make(prefix + " Coins Icon", coinsRow).Picture("coin");
 			Make(prefix + " Coins Text", coinsRow).Label("0");
 			GameObject stats = Make(prefix + " Stats", dialogue);
 			Make(prefix + " Stats Title", stats).Label("CUSTOMERS / SCORE");
@@ -700,29 +673,29 @@ public static class KitchenScene
 			over.sourceToPlaySound = sounds;
 			over.rateUsDialogue = rateUs;
 			over.rateUsPopUp = rateUsPopUp;
-			Btn(prefix + " Restart", dialogue, At(-120f, -200f), over.reStartGame);
-			Btn(prefix + " Home", dialogue, At(0f, -200f), over.clickOnHomeButton);
+			MakeButton(prefix + " Restart", dialogue, At(-120f, -200f), over.reStartGame);
+			MakeButton(prefix + " Home", dialogue, At(0f, -200f), over.clickOnHomeButton);
 			return over;
 		}
 		GameOverFF complete = GameOver("Complete", "Level Complete", "Level Complete pop up");
-		Btn("Complete Video", complete.gameObject, At(120f, -200f), complete.WatchVideoToEarnFiftyCoins);
+		MakeButton("Complete Video", complete.gameObject, At(120f, -200f), complete.WatchVideoToEarnFiftyCoins);
 		GameOverFF fail = GameOver("Fail", "Level Fail", "Level Fail pop up");
 		levelManager.levelDialogues = new[] { complete.gameObject, fail.gameObject };
-		Btn("Rate Yes", rateUsPopUp, At(-80f, 0f), complete.YesRateUs);
-		Btn("Rate No", rateUsPopUp, At(80f, 0f), complete.NoRateUs);
-		Btn("Like", rateUs, At(-100f, 0f), complete.clickOnLikeButton);
-		Btn("Dont Like", rateUs, At(0f, 0f), complete.clickOnDontLikeButton);
-		Btn("Rate Not Now", rateUs, At(100f, 0f), complete.clickOnNotNow);
+		MakeButton("Rate Yes", rateUsPopUp, At(-80f, 0f), complete.YesRateUs);
+		MakeButton("Rate No", rateUsPopUp, At(80f, 0f), complete.NoRateUs);
+		MakeButton("Like", rateUs, At(-100f, 0f), complete.clickOnLikeButton);
+		MakeButton("Dont Like", rateUs, At(0f, 0f), complete.clickOnDontLikeButton);
+		MakeButton("Rate Not Now", rateUs, At(100f, 0f), complete.clickOnNotNow);
 
 		// Upgrade store, shown by UiManagerFF.OpenUpgradeMenu: tabs, one row an item (price, button,
 		// three dots), the video, the coin shop and the "not enough coins" pop-up.
 		GameObject store = Make("Upgrade Store", canvas, typeof(UpGradeManager)).Hidden();
-		store.Pic("store");
+		store.Picture("store");
 		UpGradeManager up = store.Get<UpGradeManager>();
 		ui.upgradeMenu = store;
 		up.greenDotSprite = Asset<Sprite>("dot green");
-		Btn("Equipment", store, At(-200f, 250f), () => up.MenuClick("E"));
-		Btn("Ingredients", store, At(200f, 250f), () => up.MenuClick("I"));
+		MakeButton("Equipment", store, At(-200f, 250f), () => up.MenuClick("E"));
+		MakeButton("Ingredients", store, At(200f, 250f), () => up.MenuClick("I"));
 		up.equipmentMenu = Make("Equipment Menu", store);
 		up.ingredientMenu = Make("Ingredient Menu", store).Hidden();
 		List<string> keys = new List<string>();
@@ -734,8 +707,8 @@ public static class KitchenScene
 				(string title, string arg, int[] prices, string key) = rows[r];
 				GameObject row = Make(title + " Upgrade", isEquipment ? up.equipmentMenu : up.ingredientMenu, At(0f, 150f - 100f * r));
 				Text price = Make(title + " Price", row).Label(prices[0].ToString());
-				GameObject button = Btn("Upgrade " + title, row, At(200f, 0f), isEquipment ? (UnityAction)(() => up.EquipmentUpgradeItems(arg)) : () => up.IngredientUpgradeItems(arg));
-				Image[] dots = Enumerable.Range(1, 3).Select(d => Make(title + " Dot " + d, row, At(-200f + 30f * d, 0f)).Pic("dot grey")).ToArray();
+				GameObject button = MakeButton("Upgrade " + title, row, At(200f, 0f), isEquipment ? (UnityAction)(() => up.EquipmentUpgradeItems(arg)) : () => up.IngredientUpgradeItems(arg));
+				Image[] dots = Enumerable.Range(1, 3).Select(d => Make(title + " Dot " + d, row, At(-200f + 30f * d, 0f)).Picture("dot grey")).ToArray();
 				string field = title.Replace(" ", "");
 				(Text text, int[] list, GameObject go, Image[] dotList) = (price, prices, button, dots);
 				switch (field)
@@ -755,17 +728,17 @@ public static class KitchenScene
 				}
 			}
 		}
-		Btn("Store Video", store, At(-200f, -280f), up.WatchVideoToEarnFiftyCoins);
-		Btn("More Coins", store, At(0f, -280f), up.ShowInAppPopUp);
-		Btn("Close Store", store, At(560f, 300f), up.CloseUpgradeMenun);
+		MakeButton("Store Video", store, At(-200f, -280f), up.WatchVideoToEarnFiftyCoins);
+		MakeButton("More Coins", store, At(0f, -280f), up.ShowInAppPopUp);
+		MakeButton("Close Store", store, At(560f, 300f), up.CloseUpgradeMenun);
 		up.enoughCoins = Make("Enough Coins", store);
 		Make("Enough Coins Text", up.enoughCoins).Label("Not enough coins!");
-		Btn("Enough Coins OK", up.enoughCoins, At(0f, -60f), up.OkButton);
+		MakeButton("Enough Coins OK", up.enoughCoins, At(0f, -60f), up.OkButton);
 		up.inaapPopup = Make("Coins Shop", store).Hidden();
-		Btn("Buy 1000 Coins", up.inaapPopup, At(0f, 60f), up.PurchaseThousandCoins);
-		Btn("Remove Ads", up.inaapPopup, At(0f, 0f), up.PurchaseRemoveAd);
-		Btn("Restore", up.inaapPopup, At(0f, -60f), up.Restore);
-		Btn("Close Coins Shop", up.inaapPopup, At(150f, 100f), up.CloseInAppPopUp);
+		MakeButton("Buy 1000 Coins", up.inaapPopup, At(0f, 60f), up.PurchaseThousandCoins);
+		MakeButton("Remove Ads", up.inaapPopup, At(0f, 0f), up.PurchaseRemoveAd);
+		MakeButton("Restore", up.inaapPopup, At(0f, -60f), up.Restore);
+		MakeButton("Close Coins Shop", up.inaapPopup, At(150f, 100f), up.CloseInAppPopUp);
 
 		// LockManager: the upgrade grills, and the level labels in the store's order.
 		lockManager.upgradeGrills = upgradeGrills.Select(g => named[g]).ToArray();

@@ -88,4 +88,33 @@ public static class SceneKit
 		label.text = text;
 		return label;
 	}
+
+	public static Vector3 At(float x, float y)
+	{
+		return new Vector3(x, y, 0f);
+	}
+
+	/// <summary>The object's Image showing a placeholder sprite of that name.</summary>
+	public static Image Picture(this GameObject go, string sprite, bool shown = true)
+	{
+		Image image = go.Get<Image>();
+		image.sprite = Asset<Sprite>(sprite);
+		image.enabled = shown;
+		return image;
+	}
+
+	/// <summary>A button with its picture, bound to the action.</summary>
+	public static GameObject MakeButton(string name, GameObject parent, Vector3 position, UnityAction action)
+	{
+		GameObject button = Make(name, parent, position);
+		button.Picture("button " + name.ToLowerInvariant());
+		button.OnClick(action);
+		return button;
+	}
+
+	/// <summary>A clip of that name whose events call the named methods of the object's scripts.</summary>
+	public static void Event(this GameObject go, string clip, params (string function, float time)[] events)
+	{
+		go.Get<Animation>().AddClip(Clip(events), clip);
+	}
 }

@@ -41,32 +41,6 @@ public static class SteakScene
 
 	private static readonly string[] trayTypes = { "Plate", "Plate", "Espetada Plate", "Espetada Plate" };
 
-	private static Vector3 At(float x, float y)
-	{
-		return new Vector3(x, y, 0f);
-	}
-
-	private static Image Picture(this GameObject go, string sprite, bool shown = true)
-	{
-		Image image = go.Get<Image>();
-		image.sprite = Asset<Sprite>(sprite);
-		image.enabled = shown;
-		return image;
-	}
-
-	private static GameObject MakeButton(string name, GameObject parent, Vector3 position, UnityEngine.Events.UnityAction action)
-	{
-		GameObject button = Make(name, parent, position);
-		button.Picture("button " + name.ToLowerInvariant());
-		button.OnClick(action);
-		return button;
-	}
-
-	private static void Event(this GameObject go, string clip, params (string function, float time)[] events)
-	{
-		go.Get<Animation>().AddClip(Clip(events), clip);
-	}
-
 	public static void Build()
 	{
 		AudioSource sounds = Make("Sounds", null, typeof(AudioSource)).Get<AudioSource>();

@@ -17,16 +17,7 @@ public class KitchenTests
 
 	private static Session Kitchen(params (string key, int value)[] prefs)
 	{
-		Session session = Scenes.Start("kitchen");
-		if (prefs.Length > 0)
-		{
-			foreach ((string key, int value) in prefs)
-			{
-				PlayerPrefs.SetInt(key, value);
-			}
-			session.Load();
-		}
-		return session;
+		return Scenes.Start("kitchen", prefs);
 	}
 
 	private static int Coins()

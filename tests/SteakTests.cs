@@ -13,16 +13,7 @@ public class SteakTests
 	/// <summary>The scene started from this saved progress (a fresh start when none).</summary>
 	private static Session Start(params (string key, int value)[] saved)
 	{
-		Session session = Scenes.Start("steak");
-		if (saved.Length > 0)
-		{
-			foreach ((string key, int value) in saved)
-			{
-				PlayerPrefs.SetInt(key, value);
-			}
-			session.Load();
-		}
-		return session;
+		return Scenes.Start("steak", saved);
 	}
 
 	private static string TextOf(Session session, string name)
