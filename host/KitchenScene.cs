@@ -593,27 +593,12 @@ public static class KitchenScene
 		MakeButton("Home", selection, At(-560f, 320f), levelManager.clickOnHomeButton);
 		MakeButton("Upgrades", selection, At(560f, 320f), ui.OpenUpgradeMenu);
 
-		// Target screen: 1 level, 2 -> 1 minimum earning, 3 -> 0 customers; its pop-down hides the overlay.
-		GameObject targetOverlay = Make("Target Overlay", canvas).Hidden();
-		targetOverlay.Picture("black");
-		GameObject target = Make("Target Screen", targetOverlay, typeof(MISC));
-		target.Clips("Target screen");
-		target.Event("Target screen pop down", ("doOffBlackImage", 0.5f));
-		Make("Target Title", target).Label("TARGET");
-		Make("Target Level", target).Label("");
-		GameObject earning = Make("Target Earning", target);
-		Make("Target Earning Icon", earning).Picture("coin");
-		Make("Target Earning Value", earning).Label("");
-		GameObject targetCustomers = Make("Target Customers", target);
-		Make("Target Customers Value", targetCustomers).Label("");
-		MakeButton("Play", target, At(0f, -150f), levelManager.clickOnPlayButton);
-		levelManager.targetScreen = target;
+		// Target screen: its coins row shows the minimum earning.
+		levelManager.targetScreen = TargetScreen(canvas, "Earning", "Value", levelManager.clickOnPlayButton);
 
 		// Shop pop-up: 0 text, 1 OK, 2 Not Now; the pop-up's end freezes the clock, the pop-down's
 		// end hides the overlay.
-		GameObject purchaseOverlay = Make("Purchase Overlay", canvas).Hidden();
-		purchaseOverlay.Picture("black");
-		GameObject purchase = Make("Purchase Dialogue", purchaseOverlay, typeof(MISC));
+		GameObject purchase = PopUp("Purchase Overlay", "Purchase Dialogue", canvas, typeof(MISC));
 		purchase.Picture("dialogue");
 		purchase.Event("Purchase Pop up shop", ("pauseGame", 0.5f));
 		purchase.Event("Purchase Pop down shop", ("doOffBlackImageOfPurchaseDialogue", 0.5f));
@@ -624,9 +609,7 @@ public static class KitchenScene
 		unlocks.unlockThings = shop.Select(s => named[s.name]).ToArray();
 
 		// Pause pop-up under its overlay.
-		GameObject pauseOverlay = Make("Pause Overlay", canvas).Hidden();
-		pauseOverlay.Picture("black");
-		GameObject pauseDialogue = Make("Pause Dialogue", pauseOverlay);
+		GameObject pauseDialogue = PopUp("Pause Overlay", "Pause Dialogue", canvas);
 		pauseDialogue.Picture("dialogue");
 		pauseDialogue.Clips("Pause Dialogue pop up", "Pause Dialogue pop down");
 		MakeButton("Resume", pauseDialogue, At(0f, 60f), pause.resumeButtonClicked);
@@ -643,9 +626,7 @@ public static class KitchenScene
 		rateUs.Clips("Rate US Down Animation");
 		GameOverFF GameOver(string prefix, string title, string clip)
 		{
-			GameObject overlay = Make(prefix + " Overlay", canvas).Hidden();
-			overlay.Picture("black");
-			GameObject dialogue = Make(title, overlay, typeof(GameOverFF));
+			GameObject dialogue = PopUp(prefix + " Overlay", title, canvas, typeof(GameOverFF));
 			dialogue.Picture("dialogue");
 			dialogue.Event(clip, ("setStars", 0.5f), ("showCustomers", 0.6f), ("countCoins", 0.8f), ("countScore", 1f));
 			for (int s = 1; s <= 3; s++)

@@ -117,4 +117,32 @@ public static class SceneKit
 	{
 		go.Get<Animation>().AddClip(Clip(events), clip);
 	}
+
+	/// <summary>A pop-up under its own hidden, darkened overlay: the scripts show the overlay, and
+	/// the pop-up's clip events hide it again.</summary>
+	public static GameObject PopUp(string overlayName, string name, GameObject canvas, params Type[] components)
+	{
+		GameObject overlay = Make(overlayName, canvas).Hidden();
+		overlay.Picture("black");
+		return Make(name, overlay, components);
+	}
+
+	/// <summary>The target screen both level managers fill by index: 1 level, 2 -> 1 the coins row's
+	/// value ("Target ROW VALUE"), 3 -> 0 customers ("Target Customers VALUE"), and Play; its
+	/// pop-down hides the overlay.</summary>
+	public static GameObject TargetScreen(GameObject canvas, string row, string value, UnityAction play)
+	{
+		GameObject target = PopUp("Target Overlay", "Target Screen", canvas, typeof(MISC));
+		target.Clips("Target screen");
+		target.Event("Target screen pop down", ("doOffBlackImage", 0.5f));
+		Make("Target Title", target).Label("TARGET");
+		Make("Target Level", target).Label("");
+		GameObject coins = Make("Target " + row, target);
+		Make("Target " + row + " Icon", coins).Picture("coin");
+		Make("Target " + row + " " + value, coins).Label("");
+		GameObject customers = Make("Target Customers", target);
+		Make("Target Customers " + value, customers).Label("");
+		MakeButton("Play", target, At(0f, -150f), play);
+		return target;
+	}
 }

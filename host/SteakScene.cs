@@ -343,26 +343,11 @@ public static class SteakScene
 		}
 		MakeButton("Home", selection, At(-560f, 320f), levelManager.clickOnHomeButton);
 
-		// Target screen: 1 level, 2 -> 1 coins, 3 -> 0 customers; its pop-down hides the overlay.
-		GameObject targetOverlay = Make("Target Overlay", canvas).Hidden();
-		targetOverlay.Picture("black");
-		GameObject target = Make("Target Screen", targetOverlay, typeof(MISC));
-		target.Clips("Target screen");
-		target.Event("Target screen pop down", ("doOffBlackImage", 0.5f));
-		Make("Target Title", target).Label("TARGET");
-		Make("Target Level", target).Label("");
-		GameObject targetCoins = Make("Target Coins", target);
-		Make("Target Coins Icon", targetCoins).Picture("coin");
-		Make("Target Coins Text", targetCoins).Label("");
-		GameObject targetCustomers = Make("Target Customers", target);
-		Make("Target Customers Text", targetCustomers).Label("");
-		MakeButton("Play", target, At(0f, -150f), levelManager.clickOnPlayButton);
-		levelManager.targetScreen = target;
+		// Target screen: its coins row shows the saved coins.
+		levelManager.targetScreen = TargetScreen(canvas, "Coins", "Text", levelManager.clickOnPlayButton);
 
 		// Purchase pop-up: 0 text, 1 OK, 2 Not Now; its pop-down hides the overlay.
-		GameObject purchaseOverlay = Make("Purchase Overlay", canvas).Hidden();
-		purchaseOverlay.Picture("black");
-		GameObject purchase = Make("Purchase Pop-up", purchaseOverlay, typeof(MISC));
+		GameObject purchase = PopUp("Purchase Overlay", "Purchase Pop-up", canvas, typeof(MISC));
 		purchase.Clips("Purchase Pop up");
 		purchase.Event("Purchase Pop down", ("doOffBlackImageOfPurchaseDialogue", 0.5f));
 		Make("Purchase Text", purchase).Label("");
@@ -371,9 +356,7 @@ public static class SteakScene
 		unlocks.purchaseDialogue = purchase;
 
 		// Pause: the pop-up's end freezes the clock, the pop-down's end hides the overlay.
-		GameObject pauseOverlay = Make("Pause Overlay", canvas).Hidden();
-		pauseOverlay.Picture("black");
-		GameObject pauseDialogue = Make("Pause Dialogue", pauseOverlay, typeof(MISC));
+		GameObject pauseDialogue = PopUp("Pause Overlay", "Pause Dialogue", canvas, typeof(MISC));
 		pauseDialogue.Event("Pause Dialogue pop up", ("pauseGame", 0.5f));
 		pauseDialogue.Event("Pause Dialogue pop down", ("doOffBlackImage", 0.5f));
 		MakeButton("Resume", pauseDialogue, At(0f, 60f), pause.resumeButtonClicked);
@@ -387,9 +370,7 @@ public static class SteakScene
 		levelManager.levelDialogues = new GameObject[2];
 		foreach ((string kind, int index) in new[] { ("Complete", 0), ("Fail", 1) })
 		{
-			GameObject overlay = Make(kind + " Overlay", canvas).Hidden();
-			overlay.Picture("black");
-			GameObject dialog = Make("Level " + kind, overlay, typeof(GameOver));
+			GameObject dialog = PopUp(kind + " Overlay", "Level " + kind, canvas, typeof(GameOver));
 			dialog.Event("Level " + kind + " pop up", ("setStars", 0.3f), ("showTime", 0.5f), ("showCustomers", 0.7f), ("countCoins", 0.9f), ("countScore", 1.1f));
 			GameOver gameOver = dialog.Get<GameOver>();
 			gameOver.gameManager = gm;

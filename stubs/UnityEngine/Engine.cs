@@ -420,7 +420,7 @@ namespace UnityEngine
 			}
 			if (value == null || type.IsValueType || value is string)
 			{
-				return value == null ? type.IsValueType == false : true;
+				return true;
 			}
 			if (value is Array array)
 			{
