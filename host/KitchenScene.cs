@@ -156,7 +156,6 @@ public static class KitchenScene
 		{
 			ItemSpecificationsFF spec = item.Get<ItemSpecificationsFF>();
 			spec.name = name;
-			spec.category = art;
 			spec.normalImage = item.Picture(art).sprite;
 			return spec;
 		}
@@ -397,8 +396,7 @@ public static class KitchenScene
 
 		// The cake, all but transparent until dragged.
 		GameObject cake = Make("cake plate", kitchen, At(450f, -120f), typeof(CakeController), typeof(BoxCollider2D));
-		cake.Get<CakeController>().cakeImage = cake.Picture("cake plate");
-		cake.Get<Image>().color = new Color32(255, 255, 255, 1);
+		cake.Picture("cake plate").color = new Color32(255, 255, 255, 1);
 		Make("Cake", cake).Picture("cake").color = new Color32(255, 255, 255, 1);
 
 		// Orders: 0 (0 timer, 1 cake icon), 1 burger slots, 2 hot-dog slots, 3 fries, 4 drink. "Open"
@@ -506,7 +504,6 @@ public static class KitchenScene
 		{
 			GameObject coin = Make("Coin " + (i + 1), hud, At(-450f + 300f * i, 200f), typeof(CoinsAnimationScriptFF), typeof(MISC)).Hidden();
 			coin.Picture("coin");
-			coin.Get<CoinsAnimationScriptFF>().coinsAnimationManagerff = coinAnimations;
 			coin.Get<CoinsAnimationScriptFF>().coinsBar = coinsObject;
 			coin.Event(coin.name, ("runCoinsBarAnimation", 0.5f), ("hidITeself", 1f));
 			coinAnimations.coins[i] = coin;
@@ -534,8 +531,7 @@ public static class KitchenScene
 			moves[i].endPosition = steps[i];
 		}
 		GuideController guideController = guide.Get<GuideController>();
-		guideController.girlImage = Make("Guide Girl", guide, At(-450f, 0f));
-		guideController.girlImage.Picture("guide girl");
+		Make("Guide Girl", guide, At(-450f, 0f)).Picture("guide girl");
 		guideController.doText = Make("Guide Text", guide, At(-450f, 120f)).Label("Click on plate twice.");
 		guideController.hand = Make("Guide Hand", guide, At(-560f, -200f));
 		guideController.hand.Picture("hand 1");
@@ -550,7 +546,6 @@ public static class KitchenScene
 		levelManager.buttonSound = Sfx("button");
 		levelManager.buttonSource = sounds;
 		levelManager.guide = guide;
-		levelManager.truck = new GameObject[0];
 		gm.levelManagerFF = levelManager;
 		GameObject loading = Make("Loading Screen", canvas);
 		foreach ((string door, float closed, float open) in new[] { ("Loading Left", -320f, -1000f), ("Loading Right", 320f, 1000f) })

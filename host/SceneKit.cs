@@ -37,11 +37,6 @@ public static class SceneKit
 		return found != null ? found : go.AddComponent<T>();
 	}
 
-	public static GameObject Child(this GameObject go, int index)
-	{
-		return go.transform.GetChild(index).gameObject;
-	}
-
 	/// <summary>An object that starts hidden.</summary>
 	public static GameObject Hidden(this GameObject go)
 	{

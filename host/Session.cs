@@ -66,8 +66,8 @@ public sealed class Session
 			switch (words[0])
 			{
 				case "click":
-					Need(words, 2, 4);
-					Click(Find(words[1]), words.Length > 2 ? words[2] : null, words.Length > 3 ? words[3] : null);
+					Need(words, 2, 2);
+					Click(Find(words[1]));
 					break;
 				case "drag":
 					Need(words, 3, 3);
@@ -163,15 +163,10 @@ public sealed class Session
 		return path;
 	}
 
-	/// <summary>A button press, or the pointer pressed and clicked on the object; with a method
-	/// name, that method of the object's scripts, as the engine calls methods by name.</summary>
-	private void Click(GameObject target, string method, string argument)
+	/// <summary>A button press, or the pointer pressed and clicked on the object: only what the
+	/// scene binds, as in the engine.</summary>
+	private void Click(GameObject target)
 	{
-		if (method != null)
-		{
-			CallByName(target, method, argument);
-			return;
-		}
 		if (!target.activeInHierarchy)
 		{
 			throw new ArgumentException(target.name + " is not on screen");
@@ -186,7 +181,7 @@ public sealed class Session
 			Engine.Guard(button, () => button.onClick.Invoke());
 			return;
 		}
-		PointerEventData data = new PointerEventData { position = target.transform.position };
+		PointerEventData data = new PointerEventData();
 		List<MonoBehaviour> down = Handlers<IPointerDownHandler>(target);
 		List<MonoBehaviour> click = Handlers<IPointerClickHandler>(target);
 		if (down.Count + click.Count == 0)
@@ -195,22 +190,6 @@ public sealed class Session
 		}
 		down.ForEach(h => Engine.Guard(h, () => ((IPointerDownHandler)h).OnPointerDown(data)));
 		click.ForEach(h => Engine.Guard(h, () => ((IPointerClickHandler)h).OnPointerClick(data)));
-	}
-
-	private void CallByName(GameObject target, string method, string argument)
-	{
-		foreach (MonoBehaviour script in target.GetComponents<MonoBehaviour>())
-		{
-			MethodInfo info = script.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
-				.FirstOrDefault(m => m.Name == method && m.GetParameters().Length == (argument == null ? 0 : 1));
-			if (info != null)
-			{
-				object[] values = argument == null ? null : new[] { Convert.ChangeType(argument, info.GetParameters()[0].ParameterType, CultureInfo.InvariantCulture) };
-				Engine.Guard(script, () => info.Invoke(script, values));
-				return;
-			}
-		}
-		throw new ArgumentException(target.name + " has no method " + method);
 	}
 
 	private static List<MonoBehaviour> Handlers<T>(GameObject target)
@@ -231,12 +210,11 @@ public sealed class Session
 		{
 			throw new ArgumentException(source.name + " cannot be dragged");
 		}
-		PointerEventData data = new PointerEventData { position = source.transform.position };
+		PointerEventData data = new PointerEventData();
 		Handlers<IPointerDownHandler>(source).ForEach(h => Engine.Guard(h, () => ((IPointerDownHandler)h).OnPointerDown(data)));
 		Handlers<IBeginDragHandler>(source).ForEach(h => Engine.Guard(h, () => ((IBeginDragHandler)h).OnBeginDrag(data)));
 		Vector3 to = onto.transform.position;
 		Input.mousePosition = new Vector3(to.x, to.y - 20f, 0f);
-		data.position = Input.mousePosition;
 		Handlers<IDragHandler>(source).ForEach(h => Engine.Guard(h, () => ((IDragHandler)h).OnDrag(data)));
 		GameObject dragged = Dragged(source);
 		Collider2D draggedCollider = dragged.GetComponent<Collider2D>();

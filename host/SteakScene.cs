@@ -81,12 +81,10 @@ public static class SteakScene
 			item.Clips("Coin Bar");
 			ItemSpecifications spec = item.Get<ItemSpecifications>();
 			spec.name = name;
-			spec.category = kind.ToString();
 			spec.isSteak = kind == Kind.Steak;
 			spec.isVegetable = kind == Kind.Vegetable;
 			spec.isBBQ = kind == Kind.Espetada;
 			spec.isBowl = kind == Kind.Bowl;
-			spec.isDrink = kind == Kind.Glass;
 			spec.isPlate = kind == Kind.Plate;
 			spec.isEspetadaPlate = kind == Kind.EspetadaPlate;
 			spec.normalImage = Asset<Sprite>(art);
@@ -142,7 +140,6 @@ public static class SteakScene
 		trash.gameManager = gm;
 		trash.openTrashLid = Asset<Sprite>("bin open");
 		trash.closeTrashLid = bin.Picture("bin closed").sprite;
-		trash.trashText = Asset<Sprite>("bin minus 10");
 		trash.trashSound = Asset<AudioClip>("bin");
 		trash.trashSource = sounds;
 		GameObject binText = Make("Bin Text", bin, At(0f, 80f), typeof(MISC)).Hidden();

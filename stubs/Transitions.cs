@@ -8,7 +8,7 @@ public class TransitionMove : MonoBehaviour
 {
 	public Vector3 startPosition;
 	public Vector3 endPosition;
-	public float duration = 0.5f;
+	private const float duration = 0.5f;
 
 	private Vector3 target;
 	private float remaining;
@@ -42,8 +42,8 @@ public class TransitionMove : MonoBehaviour
 
 public class TransitionScale : MonoBehaviour
 {
-	public float amount = 0.05f;
-	public float speed = 4f;
+	private const float amount = 0.05f;
+	private const float speed = 4f;
 
 	void Update()
 	{
@@ -53,7 +53,7 @@ public class TransitionScale : MonoBehaviour
 
 public class TransitionAlpha : MonoBehaviour
 {
-	public float speed = 4f;
+	private const float speed = 4f;
 
 	void Update()
 	{

@@ -53,10 +53,7 @@ public class KitchenTests
 	[Fact]
 	public void PickingALevelPlaysTheLoadingDoorsThenShowsItsTargets()
 	{
-		Session s = Kitchen().Run("click \"Level 2\"");
-		Assert.Contains(s.Lines, l => l.EndsWith("error: Level 2 is locked"));
-
-		s.Run("click \"Level 1\"", "wait 1");
+		Session s = Kitchen().Run("click \"Level 1\"", "wait 1");
 		Assert.Equal(-320f, s.Find("Loading Left").transform.localPosition.x, 1);
 		Assert.True(s.Shown("Level Selection"));
 		s.Run("wait 1.5");

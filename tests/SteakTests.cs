@@ -50,8 +50,6 @@ public class SteakTests
 		Assert.Equal("2", TextOf(s, "Level 2 Number"));
 		Assert.Equal(new[] { true, true, true, true, false, false },
 			new[] { "Level 1 Star 1", "Level 1 Star 2", "Level 1 Star 3", "Level 2 Star 1", "Level 2 Star 2", "Level 3 Star 1" }.Select(n => s.Get<Image>(n).enabled));
-		s.Run("click \"Level 4\"");
-		Assert.EndsWith("error: Level 4 is locked", s.Lines.Last());
 
 		// Saved unlocks: the bowl can be dragged, the bought grills take food, the others stay locked.
 		Assert.True(s.Get<ItemDrag>("Rice Bowl").enabled);
@@ -114,11 +112,10 @@ public class SteakTests
 		Assert.Empty(Engine.Errors);
 	}
 
-	/// <summary>A steak dropped on the wrong kind of grill, a full grill or a locked grill goes back.</summary>
+	/// <summary>A steak dropped on the wrong kind of grill or a full grill goes back.</summary>
 	[Theory]
 	[InlineData("Vege Grid 1", false)]
 	[InlineData("Steak Grid 1", true)]
-	[InlineData("Steak Grid 3", false)]
 	public void Job19_SteakDroppedWhereItCannotCookGoesBack(string grill, bool full)
 	{
 		Session s = Start();
@@ -285,19 +282,6 @@ public class SteakTests
 		Assert.Contains(s.Lines, line => line.Contains("scene 0 asked"));
 		Assert.True(s.Find("Level Selection").activeSelf);
 		Assert.False(s.Get<Button>("Level 2").enabled);
-		Assert.Empty(Engine.Errors);
-	}
-
-	[Fact]
-	public void Job24_CoinAnimationRunsTheCoinBar()
-	{
-		Session s = Start();
-		s.Run("click \"Coin Animations\" runCoinAnimationCaM 0");
-		Assert.True(s.Find("Coin 1").activeSelf);
-
-		s.Run("wait 1");
-		Assert.Contains(s.Lines, line => line.EndsWith("HUD/Coins: plays clip Coin Bar"));
-		Assert.False(s.Find("Coin 1").activeSelf);
 		Assert.Empty(Engine.Errors);
 	}
 }

@@ -89,8 +89,6 @@ namespace UnityEngine
 		[NonSerialized] private bool active = true;
 		private string objectTag = "Untagged";
 
-		public GameObject() : this("New Game Object") { }
-
 		public GameObject(string name)
 		{
 			this.name = name;
@@ -199,8 +197,6 @@ namespace UnityEngine
 
 		public T GetComponent<T>() { return owner.GetComponent<T>(); }
 
-		public Component GetComponent(Type type) { return owner.GetComponent(type); }
-
 		public T[] GetComponents<T>() { return owner.GetComponents<T>(); }
 	}
 
@@ -211,7 +207,7 @@ namespace UnityEngine
 		private Vector3 local;
 		private Vector3 scale = Vector3.one;
 
-		public Transform parent { get { return parentTransform; } set { SetParent(value); } }
+		public Transform parent { get { return parentTransform; } }
 
 		public int childCount { get { return children.Count; } }
 
@@ -362,14 +358,6 @@ namespace UnityEngine
 			if (routine != null)
 			{
 				routine.done = true;
-			}
-		}
-
-		public void StopAllCoroutines()
-		{
-			foreach (Coroutine c in Engine.coroutines.Where(c => c.owner == this))
-			{
-				c.done = true;
 			}
 		}
 

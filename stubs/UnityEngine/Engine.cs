@@ -10,7 +10,7 @@ namespace UnityEngine
 {
 	/// <summary>
 	/// What the host and the tests call to drive the stand-in: build a scene (BeginLoad/EndLoad),
-	/// advance the frame clock (Step/Run), end a frame after a command (EndFrame), and clear the
+	/// advance the frame clock (Step), end a frame after a command (EndFrame), and clear the
 	/// scene (Clear). What a player would see or hear is passed to Sink.
 	/// </summary>
 	public static class Engine
@@ -119,16 +119,6 @@ namespace UnityEngine
 			}
 			coroutines.RemoveAll(c => c.done);
 			EndFrame();
-		}
-
-		/// <summary>Runs the frames of that many unscaled seconds.</summary>
-		public static void Run(float seconds)
-		{
-			int frames = (int)Math.Round(seconds / FrameTime);
-			for (int i = 0; i < frames; i++)
-			{
-				Step();
-			}
 		}
 
 		/// <summary>The end of the current frame: pending destroys take effect.</summary>
@@ -398,7 +388,7 @@ namespace UnityEngine
 				bool engineType = t.Assembly == typeof(Object).Assembly;
 				foreach (FieldInfo field in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
-					if (field.IsNotSerialized || field.IsInitOnly || !(engineType || field.IsPublic || field.IsDefined(typeof(SerializeField))))
+					if (field.IsDefined(typeof(NonSerializedAttribute)) || field.IsInitOnly || !(engineType || field.IsPublic))
 					{
 						continue;
 					}
@@ -453,8 +443,4 @@ namespace UnityEngine
 			return false;
 		}
 	}
-
-	/// <summary>Marks a private field that the engine stores and copies.</summary>
-	[AttributeUsage(AttributeTargets.Field)]
-	public sealed class SerializeField : Attribute { }
 }

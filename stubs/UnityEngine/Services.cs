@@ -39,16 +39,10 @@ namespace UnityEngine
 		{
 			return max <= min ? min : generator.Next(min, max);
 		}
-
-		public static float Range(float min, float max)
-		{
-			return min + (float)generator.NextDouble() * (max - min);
-		}
 	}
 
 	public enum KeyCode
 	{
-		None,
 		Escape
 	}
 
@@ -83,8 +77,6 @@ namespace UnityEngine
 		/// <summary>The scene index last asked for; the host reloads the scene.</summary>
 		public static int? requestedLevel;
 
-		public static string lastOpenedURL;
-
 		public static void LoadLevel(int index)
 		{
 			requestedLevel = index;
@@ -93,7 +85,6 @@ namespace UnityEngine
 
 		public static void OpenURL(string url)
 		{
-			lastOpenedURL = url;
 			Engine.Report(null, "opens " + url);
 		}
 	}

@@ -89,9 +89,7 @@ namespace UnityEngine.UI
 		}
 	}
 
-	public class Selectable : Behaviour { }
-
-	public class Button : Selectable
+	public class Button : Behaviour
 	{
 		public class ButtonClickedEvent : Events.UnityEvent { }
 
@@ -101,10 +99,7 @@ namespace UnityEngine.UI
 
 namespace UnityEngine.EventSystems
 {
-	public class PointerEventData
-	{
-		public Vector2 position;
-	}
+	public class PointerEventData { }
 
 	public interface IEventSystemHandler { }
 
