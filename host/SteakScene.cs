@@ -269,12 +269,13 @@ public static class SteakScene
 		pause.buttonClick = Asset<AudioClip>("button");
 		pause.pauseSource = sounds;
 		MakeButton("Auto Trash", hud, At(560f, 200f), gm.doAutoTrashOnGM);
+		MakeButton("Stop Time", hud, At(560f, 120f), ui.stopTimeOfOrderUM);
+		MakeButton("Add Minute", hud, At(560f, 40f), ui.increaseTimeOfOrderUM);
 
 		// Coin animations: each coin's clip is named as the coin; it runs the bar's "Coin Bar" and hides.
 		GameObject coinRow = Make("Coin Animations", canvas, typeof(CoinsAnimationManager));
 		CoinsAnimationManager coinAnimations = coinRow.Get<CoinsAnimationManager>();
 		coinAnimations.gameManager = gm;
-		gm.coinsAnimationManager = coinAnimations;
 		coinAnimations.coins = new GameObject[3];
 		for (int i = 0; i < 3; i++)
 		{

@@ -18,8 +18,6 @@ public class GameManager : MonoBehaviour
 
 	public UnlockThingsManager unlockThingsManager;
 
-	public CoinsAnimationManager coinsAnimationManager;
-
 	public Totorial totorial;
 
 	public Camera camera;
@@ -36,7 +34,8 @@ public class GameManager : MonoBehaviour
 	public GameObject[] glasses;
 
 	/// <summary>
-	/// Set by the drop chain: 0 grill handled it, 1 no free grill under it, 3 binned, 4 sent back.
+	/// Set by the drop chain: 0 grill handled it, 1 no free grill under it, 2 put on a tray slot,
+	/// 3 binned, 4 sent back.
 	/// </summary>
 	public int setTriggerFlag;
 
@@ -125,14 +124,34 @@ public class GameManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// First stage of a drop: the grills; when no free grill is under the item the bin decides
-	/// (binned, or sent back to its place).
+	/// First stage of a drop: the grills; when no free grill is under the item a plate may take
+	/// its tray slot, and otherwise the bin decides (binned, or sent back to its place).
 	/// </summary>
 	public void actionAgainstItemHasBeenDropedGM(GameObject dropedItem)
 	{
 		// Reset before the checks, as FFGameManager does; only the grill check can set it to 1.
 		setTriggerFlag = 0;
 		grillManager.checkIfTriggerIsOnGrM(dropedItem);
+		if (setTriggerFlag == 1)
+		{
+			// A plate not yet placed, dropped on a lit, free slot (TriggerScript lights only a slot
+			// of its type), stays there: dropped nowhere later it slides back to the slot, binned it
+			// frees the slot by the tag it took. The plate step of the tutorial is then done.
+			ItemSpecifications specifications = dropedItem.GetComponent<ItemSpecifications>();
+			for (int i = 0; i < trays.Length; i++)
+			{
+				if ((specifications.isPlate || specifications.isEspetadaPlate) && !specifications.isPlacedOnPlate && trays[i].GetComponent<TriggerScript>().isTrigger && !trays[i].GetComponent<PlatePlacement>().isFilled)
+				{
+					dropedItem.transform.position = trays[i].transform.position;
+					dropedItem.GetComponent<ItemDrag>().positionObject = trays[i];
+					specifications.isPlacedOnPlate = true;
+					trays[i].GetComponent<PlatePlacement>().isFilled = true;
+					PlayerPrefs.SetInt(Constants.platePlaceTotrial, Constants.trueValue);
+					setTriggerFlag = 2;
+					break;
+				}
+			}
+		}
 		if (setTriggerFlag == 1)
 		{
 			trash.checkIfTriggerThenTrashItem(dropedItem);

@@ -94,10 +94,13 @@ public class Grill : MonoBehaviour
 			glowImageSteak[0] = true;
 			glowImageSteak[1] = false;
 			steakCoroutines[3] = StartCoroutine(glowSteak(cookingGlowTime));
+			// The grill steps of the tutorial are learned once their food is on a grill.
+			PlayerPrefs.SetInt(Constants.steakTotrial, Constants.trueValue);
 			grillManager.startCookSteakTot();
 		}
 		else if (specifications.isVegetable)
 		{
+			PlayerPrefs.SetInt(Constants.vegiTotrial, Constants.trueValue);
 			grillManager.startCookVegiTot();
 		}
 		coroutinesOfItem()[2] = StartCoroutine(cookItem(Constants.cookingfTimeOfSteak));

@@ -5,7 +5,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// The steakhouse jobs (JOBS.md 17-24), each through the host's steak scene and the commands a
+/// The steakhouse jobs (JOBS.md 17-25), each through the host's steak scene and the commands a
 /// player types.
 /// </summary>
 public class SteakTests
@@ -31,8 +31,9 @@ public class SteakTests
 		return Engine.AllObjects().Count(go => go.name == name);
 	}
 
-	// Nothing in the steakhouse marks these tutorial steps done (it has no order code); saving
-	// them leaves the hand to the step a test is about.
+	// A placed plate and food put on the grills end the first three tutorial steps (Job23's test);
+	// nothing ends the steak cook step, which waits for serving (the steakhouse has no order code).
+	// Saving them leaves the hand to the step a test is about.
 	private static readonly (string, int)[] firstStepsDone =
 	{
 		(Constants.platePlaceTotrial, 1), (Constants.steakTotrial, 1), (Constants.vegiTotrial, 1), (Constants.steakCookTotrial, 1),
@@ -165,14 +166,30 @@ public class SteakTests
 	}
 
 	[Fact]
-	public void Job21_TraySlotLightsOnlyForItsPlate()
+	public void Job21_TraySlotLightsOnlyForItsPlateAndKeepsIt()
 	{
-		Session s = Start();
+		Session s = Start((Constants.totalCoins, 50));
 		s.Run("click \"Level 1\"", "click Play", "drag Plate \"Plate Tray 1\"", "drag Plate \"Espetada Tray 1\"", "drag \"Espetada Plate\" \"Espetada Tray 2\"");
 
 		Assert.Contains(s.Lines, line => line.EndsWith("/Plate Tray 1: enabled Image"));
 		Assert.Contains(s.Lines, line => line.EndsWith("/Espetada Tray 2: enabled Image"));
 		Assert.DoesNotContain(s.Lines, line => line.EndsWith("/Espetada Tray 1: enabled Image"));
+
+		// The plate stays on its slot, lit; the filled slot refuses a second plate, and the placed
+		// one dropped on another slot goes back to its own.
+		s.Run("wait 0.5", "drag Plate \"Plate Tray 1\"", "wait 0.5", "drag Kitchen/Plate \"Plate Tray 2\"", "wait 0.5");
+		Assert.Equal(s.Find("Plate Tray 1").transform.position, s.Find("Kitchen/Plate").transform.position);
+		Assert.True(s.Get<Image>("Plate Tray 1").enabled);
+		Assert.False(s.Get<Image>("Plate Tray 2").enabled);
+		Assert.Equal(2, Count("Plate"));
+		Assert.Equal(1, PlayerPrefs.GetInt(Constants.platePlaceTotrial));
+
+		// Binned, it frees and darkens its slot for the bin's coins.
+		s.Run("drag Kitchen/Plate Bin", "wait 0.5");
+		Assert.Equal(40, PlayerPrefs.GetInt(Constants.totalCoins));
+		Assert.False(s.Get<PlatePlacement>("Plate Tray 1").isFilled);
+		Assert.False(s.Get<Image>("Plate Tray 1").enabled);
+		Assert.Equal(1, Count("Plate"));
 		Assert.Empty(Engine.Errors);
 	}
 
@@ -229,22 +246,43 @@ public class SteakTests
 		Session s = Start(done.Split(' ', System.StringSplitOptions.RemoveEmptyEntries).Select(key => (key, 1))
 			.Append((Constants.currentLevel, levelsDone)).ToArray());
 		s.Run("click \"Level 1\"", "click Play");
-		GameObject hand = s.Find("Hand");
-		Vector3[] path = Enumerable.Range(0, 40).Select(_ => { s.Run("wait 0.05"); return hand.transform.position; }).ToArray();
+		Vector3[] path = HandPath(s);
 
-		Assert.Equal(first != null, hand.activeSelf);
+		Assert.Equal(first != null, s.Find("Hand").activeSelf);
 		if (first != null)
 		{
-			Vector3 a = s.Find(first).transform.position;
-			Vector3 b = s.Find(second).transform.position;
-			int atFirst = System.Array.FindIndex(path, p => Near(p, a));
-			Assert.True(atFirst >= 0 && System.Array.FindIndex(path, atFirst, p => Near(p, b)) >= atFirst);
+			int atFirst = System.Array.FindIndex(path, p => Near(s, p, first));
+			Assert.True(atFirst >= 0 && System.Array.FindIndex(path, atFirst, p => Near(s, p, second)) >= atFirst);
 		}
 		Assert.Empty(Engine.Errors);
 	}
 
-	private static bool Near(Vector3 p, Vector3 q)
+	/// <summary>A plate put on its slot ends the plate step (the hand goes on to the steak step); a
+	/// steak and a vegetable put on their grills end the grill steps, so the next start shows no hand.</summary>
+	[Fact]
+	public void Job23_PlacingThePlateAndGrillingEndTheirSteps()
 	{
+		Session s = Start();
+		s.Run("click \"Level 1\"", "click Play", "drag Plate \"Plate Tray 1\"");
+		Assert.Contains(HandPath(s), p => Near(s, p, "Steak Spot"));
+
+		s.Run("drag Steak \"Steak Grid 1\"", "drag Tomato \"Vege Grid 1\"");
+		s.Load();
+		s.Run("click \"Level 1\"", "click Play", "wait 2");
+		Assert.False(s.Find("Hand").activeSelf);
+		Assert.Empty(Engine.Errors);
+	}
+
+	/// <summary>Where the hand is, every 0.05 s for 3 s.</summary>
+	private static Vector3[] HandPath(Session s)
+	{
+		GameObject hand = s.Find("Hand");
+		return Enumerable.Range(0, 60).Select(_ => { s.Run("wait 0.05"); return hand.transform.position; }).ToArray();
+	}
+
+	private static bool Near(Session s, Vector3 p, string name)
+	{
+		Vector3 q = s.Find(name).transform.position;
 		return System.Math.Abs(p.x - q.x) < 0.01f && System.Math.Abs(p.y - q.y) < 0.01f;
 	}
 
@@ -264,6 +302,20 @@ public class SteakTests
 		Assert.Equal(1f, Time.timeScale);
 		Assert.False(s.Find("Pause Overlay").activeSelf);
 		Assert.NotEqual(seconds, TextOf(s, "Clock Seconds"));
+		Assert.Empty(Engine.Errors);
+	}
+
+	[Fact]
+	public void Job25_AddMinuteAndStopTheClock()
+	{
+		Session s = Start();
+		s.Run("click \"Level 1\"", "click Play", "wait 2", "click \"Add Minute\"");
+		Assert.Equal("1:", TextOf(s, "Clock Minutes"));
+
+		s.Run("click \"Stop Time\"", "wait 1");
+		string seconds = TextOf(s, "Clock Seconds");
+		s.Run("wait 3");
+		Assert.Equal(seconds, TextOf(s, "Clock Seconds"));
 		Assert.Empty(Engine.Errors);
 	}
 
