@@ -303,20 +303,6 @@ public class SteakTests
 	}
 
 	[Fact]
-	public void Job25_AddMinuteAndStopTheClock()
-	{
-		Session s = Start();
-		s.Run("click \"Level 1\"", "click Play", "wait 2", "click \"Add Minute\"");
-		Assert.Equal("1:", TextOf(s, "Clock Minutes"));
-
-		s.Run("click \"Stop Time\"", "wait 1");
-		string seconds = TextOf(s, "Clock Seconds");
-		s.Run("wait 3");
-		Assert.Equal(seconds, TextOf(s, "Clock Seconds"));
-		Assert.Empty(Engine.Errors);
-	}
-
-	[Fact]
 	public void Job24_TimeOutShowsFailPopUpAndSavesTheLevel()
 	{
 		Session s = Start((Constants.totalCoins, 30));
@@ -334,6 +320,20 @@ public class SteakTests
 		Assert.Contains(s.Lines, line => line.Contains("scene 0 asked"));
 		Assert.True(s.Find("Level Selection").activeSelf);
 		Assert.False(s.Get<Button>("Level 2").enabled);
+		Assert.Empty(Engine.Errors);
+	}
+
+	[Fact]
+	public void Job25_AddMinuteAndStopTheClock()
+	{
+		Session s = Start();
+		s.Run("click \"Level 1\"", "click Play", "wait 2", "click \"Add Minute\"");
+		Assert.Equal("1:", TextOf(s, "Clock Minutes"));
+
+		s.Run("click \"Stop Time\"", "wait 1");
+		string seconds = TextOf(s, "Clock Seconds");
+		s.Run("wait 3");
+		Assert.Equal(seconds, TextOf(s, "Clock Seconds"));
 		Assert.Empty(Engine.Errors);
 	}
 }
