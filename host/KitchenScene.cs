@@ -313,7 +313,8 @@ public static class KitchenScene
 		}
 
 		// Toppings (dragged copies), and the shelves the shop sells: a price-50 shelf's child 0 is
-		// the item, a price-40 shelf's child 0 the cover over the item at child 4.
+		// the item, a price-40 shelf's child 0 the cover drawn over the item, which lies before
+		// the shelf at its spot.
 		GameObject toppings = Make("Toppings", kitchen);
 		GameObject Topping(string name, GameObject parent, Vector3 at)
 		{
@@ -333,10 +334,10 @@ public static class KitchenScene
 		cheese.Get<ItemDragFF>().enabled = false;
 		cheese.Get<Image>().color = new Color(0.4f, 0.4f, 0.4f, 1f);
 		Shop(cheeseShelf);
+		Topping("Onion", toppings, At(300f, -250f));
 		GameObject onionShelf = Make("Onion Shelf", toppings, At(300f, -250f));
-		Make("Onion Cover", onionShelf).Picture("shelf cover");
+		Make("Onion Cover", onionShelf).Picture("shelf cover").GetComponent<RectTransform>().sizeDelta = new Vector2(90f, 90f);
 		Shop(onionShelf);
-		Topping("Onion", onionShelf, Vector3.zero);
 
 		// Drinks: a machine (ColdDrinkFF: 0 pouring frames, 1 fill) fills its glass (tag: its index).
 		GameObject drinkRow = Make("Drinks", kitchen);
@@ -499,6 +500,7 @@ public static class KitchenScene
 		GameObject adButton = MakeButton("Ad Button", hud, At(-560f, 200f), ui.clickOnAdButton);
 		gm.adButton = adButton.Clips("Ad Button Shake");
 		unlocks.unlockEverythingButton = MakeButton("Unlock Everything", hud, At(-560f, 120f), unlocks.clickedOnPurchaseEverything);
+		unlocks.unlockEverythingButton.OnClick(() => InAppPurchases.Instance.PurchaseProduct("unlock.everything", unlocks.PurchaseCanceled));
 		unlocks.purchasedSprite = new[] { Asset<Sprite>("unlock everything"), Asset<Sprite>("everything unlocked") };
 		// Coins flying to the bar, one per order; each coin's clip is named as the coin.
 		coinAnimations.coins = new GameObject[4];

@@ -176,6 +176,7 @@ public sealed class Session
 		{
 			throw new ArgumentException(target.name + " is not on screen");
 		}
+		target = Pressed(target);
 		Button button = target.GetComponent<Button>();
 		if (button != null)
 		{
@@ -213,6 +214,21 @@ public sealed class Session
 		throw new ArgumentException(target.name + " has no method " + method);
 	}
 
+	/// <summary>What a press at the object's position reaches, as the engine's event system gives it
+	/// to the topmost element under the pointer: the last object in drawing order (the hierarchy's
+	/// order: later siblings over earlier ones, children over their parent) after the object and
+	/// not inside it, that is shown, has an enabled Image and a sizeDelta rect, centred on its
+	/// position, holding that point; else the object itself. An object with no size covers
+	/// nothing.</summary>
+	private static GameObject Pressed(GameObject target)
+	{
+		bool Inside(Transform t) { return t != null && (t == target.transform || Inside(t.parent)); }
+		Vector3 at = target.transform.position;
+		return Engine.AllObjects().SkipWhile(go => go != target).LastOrDefault(go => !Inside(go.transform) && go.activeInHierarchy
+			&& go.GetComponent<Image>() is Image image && image.enabled && Math.Abs(go.transform.position.x - at.x) * 2f < go.GetComponent<RectTransform>().sizeDelta.x
+			&& Math.Abs(go.transform.position.y - at.y) * 2f < go.GetComponent<RectTransform>().sizeDelta.y) ?? target;
+	}
+
 	private static List<MonoBehaviour> Handlers<T>(GameObject target)
 	{
 		return target.GetComponents<MonoBehaviour>().Where(h => h is T && h.isActiveAndEnabled).ToList();
@@ -227,6 +243,7 @@ public sealed class Session
 		{
 			throw new ArgumentException((source.activeInHierarchy ? onto : source).name + " is not on screen");
 		}
+		source = Pressed(source);
 		if (Handlers<IBeginDragHandler>(source).Count == 0)
 		{
 			throw new ArgumentException(source.name + " cannot be dragged");

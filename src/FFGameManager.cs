@@ -146,8 +146,8 @@ public class FFGameManager : MonoBehaviour
 		customerCounter++;
 		temp = num;
 		Invoke("DelayForCoustomerIN", 5f);
-		// Customers 2 to 4 arrive at 20, 25 and 30 seconds, each only if the level has that many;
-		// later ones come as earlier orders finish.
+		// Customers 2 to 4 arrive at 20, 25 and 30 seconds, each only if the level still has one to
+		// come; later ones come as earlier orders finish.
 		if (totalCustomers > 1)
 		{
 			StartCoroutine(loadSecondCutomer(20));
@@ -274,6 +274,12 @@ public class FFGameManager : MonoBehaviour
 
 	public void levelCompleted()
 	{
+		// A level ends once, though orders that end after time-up come here again.
+		if (!isFirstGameOver)
+		{
+			return;
+		}
+		isFirstGameOver = false;
 		PlayerPrefs.SetInt("levelFF" + currentLevel + "AchievedStars", uiManagerFF.getAchievedStars());
 		levelManagerFF.levels[currentLevel].GetComponent<LevelFF>().achievedStars = uiManagerFF.getAchievedStars();
 		int[] array = new int[5];
@@ -418,25 +424,34 @@ public class FFGameManager : MonoBehaviour
 	private IEnumerator loadSecondCutomer(int time)
 	{
 		yield return new WaitForSeconds((float)time);
-		int randomIndex = Random.Range(0, randomNumberForSelectOrder);
-		customerCounter++;
-		orderManagerFF.loadOrderOM(JsonDataHandler.orderDataFF["Orders List"][randomIndex], 1);
+		if (totalCustomers > customerCounter)
+		{
+			int randomIndex = Random.Range(0, randomNumberForSelectOrder);
+			customerCounter++;
+			orderManagerFF.loadOrderOM(JsonDataHandler.orderDataFF["Orders List"][randomIndex], 1);
+		}
 	}
 
 	private IEnumerator loadThirdCutomer(int time)
 	{
 		yield return new WaitForSeconds((float)time);
-		int randomIndex = Random.Range(0, randomNumberForSelectOrder);
-		customerCounter++;
-		orderManagerFF.loadOrderOM(JsonDataHandler.orderDataFF["Orders List"][randomIndex], 2);
+		if (totalCustomers > customerCounter)
+		{
+			int randomIndex = Random.Range(0, randomNumberForSelectOrder);
+			customerCounter++;
+			orderManagerFF.loadOrderOM(JsonDataHandler.orderDataFF["Orders List"][randomIndex], 2);
+		}
 	}
 
 	private IEnumerator loadForthCutomer(int time)
 	{
 		yield return new WaitForSeconds((float)time);
-		int randomIndex = Random.Range(0, randomNumberForSelectOrder);
-		customerCounter++;
-		orderManagerFF.loadOrderOM(JsonDataHandler.orderDataFF["Orders List"][randomIndex], 3);
+		if (totalCustomers > customerCounter)
+		{
+			int randomIndex = Random.Range(0, randomNumberForSelectOrder);
+			customerCounter++;
+			orderManagerFF.loadOrderOM(JsonDataHandler.orderDataFF["Orders List"][randomIndex], 3);
+		}
 	}
 
 	/// <summary>

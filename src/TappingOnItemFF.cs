@@ -35,6 +35,16 @@ public class TappingOnItemFF : MonoBehaviour, IPointerDownHandler
 	// Use this for initialization
 	void Start () 
 	{
+		// A hint tapped away before stays hidden; copies carry this script too (cloneOfItem set) and
+		// have no hint.
+		ItemSpecificationsFF spec = transform.GetComponent<ItemSpecificationsFF>();
+		if(cloneOfItem == null && ((spec.isPlate && PlayerPrefs.GetInt(Constants.tappedOnPlate, 0) == 1)
+			|| ((spec.isBuger || spec.isHotDog) && PlayerPrefs.GetInt(Constants.tappedOnBurger, 0) == 1)
+			|| (spec.isPatty && PlayerPrefs.GetInt(Constants.tappedOnPatty, 0) == 1)
+			|| (spec.isSausage && PlayerPrefs.GetInt(Constants.tappedOnSausage, 0) == 1)))
+		{
+			transform.parent.GetChild(0).gameObject.SetActive(false);
+		}
 	}
 	
 	public void OnPointerDown(PointerEventData eventData)

@@ -89,6 +89,8 @@ public class UnlockThingsManagerFF : MonoBehaviour {
     }
     public void assignRandomnumberToGameManager()
     {
+        // With every item bought, every order can come.
+        ffGameManager.randomNumberForSelectOrder = unlockThings[unlockThings.Length - 1].GetComponent<UnlockThingsFF>().randomNumberForOrder;
         for (int i = 0; i < unlockThings.Length; i++)
         {
             if (!unlockThings[i].GetComponent<UnlockThingsFF>().isPurchased)

@@ -18,6 +18,14 @@ public class InAppPurchases
 		Debug.Log("Billing: remove ads not paid, nothing granted");
 	}
 
+	// The plug-in's buy button: asks for the product, which is never paid here, so it answers only
+	// through the canceled callback, with the product id.
+	public void PurchaseProduct(string sku, System.Action<string> purchaseCanceled)
+	{
+		Debug.Log("Billing: " + sku + " not paid, nothing granted");
+		purchaseCanceled(sku);
+	}
+
 	public void RestorePurchases()
 	{
 		Debug.Log("Billing: nothing to restore");

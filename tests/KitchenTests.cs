@@ -307,11 +307,12 @@ public class KitchenTests
 		Assert.Empty(Engine.Errors);
 	}
 
-	// Job 11: customers whose time runs out leave unpaid; the clock running out fails the level
+	// Job 11: customers whose time runs out leave unpaid; the clock running out fails the level,
+	// once, though a customer waiting on a cake leaves later
 	[Fact]
-	public void TimedOutCustomersLeaveUnpaidAndTimeUpFailsTheLevel()
+	public void TimedOutCustomersLeaveUnpaidAndTimeUpFailsTheLevelOnce()
 	{
-		Session s = Kitchen((Constants.currentLevelFF, 1)).Play(2, 3).Run("wait 82");
+		Session s = Kitchen((Constants.currentLevelFF, 1)).Play(2, 0).Run("wait 82");
 		Assert.Equal(0, Coins());
 		Assert.Equal("0", s.Text("Customers Served"));
 		Assert.True(s.Shown("Order 1"));
@@ -324,11 +325,29 @@ public class KitchenTests
 		Assert.Equal("0", s.Text("Fail Served"));
 		Assert.Equal(1, PlayerPrefs.GetInt(Constants.currentLevelFF));
 		Assert.False(s.Get<Button>("Level 3").enabled);
+		s.Run("wait 40");
+		Assert.False(s.Shown("Order 1") || s.Shown("Order 2") || s.Shown("Order 3") || s.Shown("Order 4"));
+		Assert.Equal(int.Parse(s.Text("Fail Tip")), Coins());
 
 		// Every customer gone unserved before the time is up fails the level too.
 		s = Kitchen().Play(1, 1).Run("wait 100");
 		Assert.True(s.Shown("Level Fail"));
 		Assert.Equal(0, PlayerPrefs.GetInt(Constants.currentLevelFF));
+		Assert.Empty(Engine.Errors);
+	}
+
+	// Job 11: served fast, no more customers come than the level has, and it ends once
+	[Fact]
+	public void LevelWonWithTwoServedFastBringsNoExtraCustomerAndEndsOnce()
+	{
+		Session s = Kitchen((Constants.currentLevelFF, 1)).Play(2, 19).Run("click Fryer", "wait 6.6", "drag \"Cola Glass 1\" \"Order 1\"", "drag \"Fries 1\" \"Order 1\"",
+			"wait 1.6", "drag \"Cola Glass 2\" \"Order 1\"", "drag \"Fries 2\" \"Order 1\"", "wait 22");
+		Assert.Equal("2", s.Text("Customers Served"));
+		Assert.False(s.Shown("Order 4"));
+		s.Run("wait 100");
+		Assert.True(s.Shown("Level Complete"));
+		Assert.Equal(2, PlayerPrefs.GetInt(Constants.currentLevelFF));
+		Assert.Equal(40 + int.Parse(s.Text("Complete Tip")), Coins());
 		Assert.Empty(Engine.Errors);
 	}
 
@@ -356,11 +375,12 @@ public class KitchenTests
 		Assert.Empty(Engine.Errors);
 	}
 
-	// Job 13, and not enough coins buys nothing; "unlock everything" is never paid
+	// Job 13, and not enough coins buys nothing; "unlock everything" asks billing and is never
+	// paid; the onion's cover keeps it until it is bought
 	[Fact]
 	public void ShopSellsItemsFinishedLevelsMadeAvailableOnlyForEnoughCoins()
 	{
-		Session s = Kitchen((Constants.currentLevelFF, 3), (Constants.totalCoinsFF, 80)).Play(1, 1).Run("wait 1.1", "click \"Burger Slot 2\"");
+		Session s = Kitchen((Constants.currentLevelFF, 3), (Constants.totalCoinsFF, 90)).Play(1, 1).Run("wait 1.1", "click \"Burger Slot 2\"");
 		Assert.False(s.Shown("Purchase Overlay"));
 		Assert.True(s.Shown("Cheese Shelf Hand") && s.Shown("Cheese Shelf New"));
 
@@ -369,19 +389,37 @@ public class KitchenTests
 		Assert.Equal(0f, Time.timeScale);
 		s.Run("click OK", "wait 0.6");
 		Assert.False(s.Shown("Purchase Overlay"));
-		Assert.Equal(30, Coins());
-		Assert.Equal("30", s.Text("Coins Text"));
+		Assert.Equal(40, Coins());
+		Assert.Equal("40", s.Text("Coins Text"));
 		Assert.True(s.Get<ItemDragFF>("Cheese").enabled);
 		Assert.True(s.Get<UnlockThingsFF>("Cheese Shelf").isPurchased);
 
 		s.Run("click \"Juice Shelf\"");
 		Assert.Equal("You Can Unlock This Item By 50 Coins.You Don't Have Enough Coins", s.Text("Purchase Text"));
 		s.Run("click OK", "wait 0.6", "click \"Unlock Everything\"");
-		Assert.Equal(30, Coins());
+		Assert.Contains(s.Lines, l => l.Contains("unlock.everything"));
+		Assert.Equal(40, Coins());
 		Assert.False(s.Get<ItemDragFF>("Juice Glass").enabled);
 		Assert.Equal(0, PlayerPrefs.GetInt("Juice Shelf Purchased Unlocked"));
 		Assert.Equal(0, PlayerPrefs.GetInt(Constants.purchaseEverything));
 		Assert.True(s.Shown("Onion Cover"));
+
+		// The cover takes the onion's presses until the onion is bought.
+		PlateFF plate = s.Run(burger).Run("drag Onion \"Plate(Clone)\"").Get<PlateFF>("Plate(Clone)");
+		Assert.DoesNotContain("Onion", plate.burgerInformations);
+		s.Run("click \"Onion Shelf\"", "wait 1", "click OK", "wait 0.6", "drag Onion \"Plate(Clone)\"");
+		Assert.False(s.Shown("Onion Cover"));
+		Assert.Equal("Onion", plate.burgerInformations[3]);
+		Assert.Empty(Engine.Errors);
+	}
+
+	// Job 13: with every shop item bought, every order can come (orders 7-9 want orange juice)
+	[Fact]
+	public void EveryOrderCanComeWithEveryShopItemBought()
+	{
+		Session s = Kitchen(new[] { "Cheese Shelf", "Onion Shelf", "Juice Shelf", "Burger Slot 2", "Hot Dog Slot 2", "Patty Grill 3" }
+			.Select(n => (n + " Purchased Unlocked", 1)).Append((Constants.currentLevelFF, 1)).ToArray()).Play(2, 2).Run("wait 5.6");
+		Assert.Equal("Orange Juice", s.Get<OrderFF>("Order 1").coldDrink);
 		Assert.Empty(Engine.Errors);
 	}
 
@@ -440,6 +478,10 @@ public class KitchenTests
 		s.Load();
 		s.Play(1, 1);
 		Assert.False(s.Shown("Guide"));
+		Assert.All(new[] { "Plate", "Burger Bun", "Hot Dog Bun", "Patty", "Sausage" }, n => Assert.False(s.Shown(n + " Hint")));
+		// The cooked look over a tapped patty is no hint.
+		s.Run("click Patty", "wait 0.5");
+		Assert.True(s.Find("Patty(Clone)").transform.GetChild(0).gameObject.activeSelf);
 		Assert.Empty(Engine.Errors);
 	}
 
