@@ -269,21 +269,6 @@ public static class SteakScene
 		MakeButton("Stop Time", hud, At(560f, 120f), ui.stopTimeOfOrderUM);
 		MakeButton("Add Minute", hud, At(560f, 40f), ui.increaseTimeOfOrderUM);
 
-		// Coin animations: each coin's clip is named as the coin; it runs the bar's "Coin Bar" and hides.
-		GameObject coinRow = Make("Coin Animations", canvas, typeof(CoinsAnimationManager));
-		CoinsAnimationManager coinAnimations = coinRow.Get<CoinsAnimationManager>();
-		coinAnimations.gameManager = gm;
-		coinAnimations.coins = new GameObject[3];
-		for (int i = 0; i < 3; i++)
-		{
-			GameObject coin = Make("Coin " + (i + 1), coinRow, At(-100f + 100f * i, 0f), typeof(CoinsAnimationScript), typeof(MISC)).Hidden();
-			coin.Picture("coin");
-			coin.Get<CoinsAnimationScript>().coinsAnimationManager = coinAnimations;
-			coin.Get<CoinsAnimationScript>().coinsBar = coinsObject;
-			coin.Event(coin.name, ("runCoinsBarAnimation", 0.5f), ("hidITeself", 0.6f));
-			coinAnimations.coins[i] = coin;
-		}
-
 		// Tutorial hand; "Hand Timer" is the object scaled to its own size as a 0.8 s timer.
 		GameObject hand = Make("Hand", canvas).Hidden();
 		hand.Picture("hand 1");
