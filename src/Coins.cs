@@ -31,10 +31,9 @@ public class Coins : MonoBehaviour {
 		}
 	}
 	void Start () {
-		totalcoins = PlayerPrefs.GetInt (Constants.totalCoins, 1);
+		totalcoins = PlayerPrefs.GetInt (Constants.totalCoins, 0);
 		this.transform.GetChild(0).GetChild(0).GetComponent<Text> ().text = totalcoins.ToString();
-		// Unlike the other components, sound defaults to off here when no setting is stored.
-		int sound = PlayerPrefs.GetInt (Constants.soundSource, 0);
+		int sound = PlayerPrefs.GetInt (Constants.soundSource, 1);
 		if (sound == 1) {
 			isSoundOn=true;
 		} else {

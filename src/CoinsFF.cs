@@ -38,12 +38,10 @@ public class CoinsFF : MonoBehaviour
 	// Use this for initialization
 	void Start ()
     {
-        // Defaults here differ from later reads: the shown total starts at 1 and sound defaults to
-        // off when no key is saved.
-        totalcoins = PlayerPrefs.GetInt(Constants.totalCoinsFF, 1);
+        totalcoins = PlayerPrefs.GetInt(Constants.totalCoinsFF, 0);
         transform.GetChild(0).GetChild(0).GetComponent<Text>().text = totalcoins.ToString();
 
-        int sound = PlayerPrefs.GetInt(Constants.soundSource, 0);
+        int sound = PlayerPrefs.GetInt(Constants.soundSource, 1);
 
         if (sound == 1)
         {

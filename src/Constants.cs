@@ -21,6 +21,7 @@ public static class Constants {
 	// Fast-food kitchen first-time hints
 	public const string tappedOnPlate = "TappedOnPlate";
 	public const string tappedOnBurger = "TappedOnBurger";
+	public const string tappedOnHotDog = "TappedOnHotDog";
 	public const string tappedOnPatty = "TappedOnPatty";
 	public const string tappedOnSausage = "TappedOnSausage";
 	public const string tappedOnFryer = "TappedOnFryer";

@@ -43,7 +43,8 @@ public void levelComplete(int[] levelInfo)
  minutes = levelInfo[2];
  serveCustomers  = levelInfo[1];
  totalCustomers = levelInfo[0];
- if(isSoundOn)
+ // Read here: the pop-up's Start has not run while its panel was inactive.
+ if(PlayerPrefs.GetInt(Constants.soundSource,1) == 1)
  sourceToPlaySound.PlayOneShot(levelCompleteSound, 1f);
  levelAnimation = GetComponent<Animation>();
  animText = levelAnimation["Level Complete pop up"].name;
@@ -55,7 +56,7 @@ public void levelComplete(int[] levelInfo)
 
 public void levelFail(int[] levelInfo)
 {
- if(isSoundOn)
+ if(PlayerPrefs.GetInt(Constants.soundSource,1) == 1)
  sourceToPlaySound.PlayOneShot(levelFailSound, 1f);
  achievedStars = levelInfo[4];
  seconds = levelInfo[3];
@@ -138,8 +139,8 @@ public void reStartGame()
  bool areAdsRemoved = PlayerPrefs.GetInt("RemoveAds") == 0;
  if(areAdsRemoved)
  {
-	// The Invoke is requested just before LoadLevel, which reloads the scene this object is in.
-	Invoke("AdsDelayCallback", 0.25f); 
+	// Called at once: LoadLevel reloads the scene this object is in, so a delayed call would never fire.
+	AdsDelayCallback(); 
  }
 
   Application.LoadLevel(1);

@@ -66,7 +66,8 @@ public class GameOverFF : MonoBehaviour
 		serveCustomers = levelInfo[1];
 		totalCustomers = levelInfo[0];
 
-		if(isSoundOn)
+		// Read here: the panel's Start has not run while its parent was inactive.
+		if(PlayerPrefs.GetInt(Constants.soundSource, 1) == 1)
 		{
 			sourceToPlaySound.PlayOneShot(levelCompleteSound, 1f);
 		}
@@ -105,7 +106,7 @@ public class GameOverFF : MonoBehaviour
 
 	public void levelFail(int[] levelInfo)
 	{
-		if(isSoundOn)
+		if(PlayerPrefs.GetInt(Constants.soundSource, 1) == 1)
 		{
 			sourceToPlaySound.PlayOneShot(levelFailSound, 1f);
 		}

@@ -85,6 +85,8 @@ public class GrillFF : MonoBehaviour
 		// The child copy shows the cooked sprite at zero alpha over the raw item and is faded in
 		// as cooking proceeds.
 		cloneChild = (GameObject)Object.Instantiate(itemOnGrillForCook.gameObject, itemOnGrillForCook.transform.position, Quaternion.identity);
+		// The tap handler's removal above waits for the frame's end, so the copy still carries one.
+		Object.Destroy(cloneChild.GetComponent<TappingOnItemFF>());
 		cloneChild.transform.SetParent(itemOnGrillForCook.transform);
 		cloneChild.transform.localScale = new Vector3(1f, 1f, 1f);
 		cloneChild.GetComponent<UnityEngine.UI.Image>().sprite = itemOnGrillForCook.GetComponent<ItemSpecificationsFF>().cookImage;

@@ -237,6 +237,9 @@ public class OrderFF : MonoBehaviour {
 		print ("Done");	
 		burgerDataInfo.Clear ();
 		hotDogDataInfo.Clear ();
+		// The next customer in this place may want no fries or drink.
+		fries = string.Empty;
+		coldDrink = string.Empty;
 	}
 
 	public void runWaitVoiceExpression(){
@@ -316,6 +319,7 @@ public class OrderFF : MonoBehaviour {
 				
 				if (cakeCounter == 3 || cakeCounter == 7) {
 					this.transform.GetChild (0).GetChild (1).gameObject.SetActive (false);
+					isCakeActive = false;
 				}
 				isTimeOut = true;
 				terminateOrder ();	

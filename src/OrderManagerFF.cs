@@ -26,9 +26,9 @@ public class OrderManagerFF : MonoBehaviour {
 
 		int numberOfOrders = orders.Length;
 
-		int serveCounter = 0;
-
 		for (int orderCounter = 0; orderCounter < numberOfOrders; orderCounter++) {
+
+			int serveCounter = 0;
 
 			// Only an order whose trigger currently overlaps a servable item is checked.
 			if (orders [orderCounter].GetComponent<OrderTriggerFF> ().isEnterOtherItem) {
@@ -70,7 +70,8 @@ public class OrderManagerFF : MonoBehaviour {
 											// game manager and 3 a rejected one.
 											ffGameManager.setTriggerOfGameManager = 2;
 
-											break;
+											// Served: no other order is checked, and the trigger stays 2.
+											return;
 										}
 									} else {
 
@@ -112,7 +113,7 @@ public class OrderManagerFF : MonoBehaviour {
 											orders [orderCounter].GetComponent<OrderTriggerFF> ().isEnterOtherItem = false;
 
 											ffGameManager.setTriggerOfGameManager = 2;
-											break;
+											return;
 										}
 									} else {
 
@@ -160,8 +161,8 @@ public class OrderManagerFF : MonoBehaviour {
 			
 			}
 
-			// Runs after every order that did not break the loop, so the last result seen is a
-			// rejection.
+			// Runs after every order that did not end the loop or the call, so the last result seen
+			// is a rejection.
 			ffGameManager.setTriggerOfGameManager = 3;
 
 		}

@@ -75,6 +75,8 @@ public class PauseScriptFF : MonoBehaviour
     public void resumeButtonClicked()
     {
         Debug.Log("resume");
+        // A resume within the half second would else be undone by the pending freeze.
+        CancelInvoke("Wait");
         Time.timeScale = 1;
 
         pauseDialogue.transform.parent.gameObject.SetActive(false);

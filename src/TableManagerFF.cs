@@ -84,7 +84,7 @@ public class TableManagerFF : MonoBehaviour
 		// copy.
 		addDragScriptOnFries.GetComponent<ItemDragFF>().cloneObject = addDragScriptOnFries;
 		addDragScriptOnFries.GetComponent<ItemDragFF>().parent = parentForFriesDrag;
-		addDragScriptOnFries.transform.SetParent(addDragScriptOnFries.transform);
+		addDragScriptOnFries.transform.SetParent(parentForFriesDrag.transform);
 		addDragScriptOnFries.GetComponent<ItemDragFF>().positionObject = positionOfFries[friesNumber];
 		addDragScriptOnFries.GetComponent<ItemDragFF>().camera = cameraForFriesDrag;
 		addDragScriptOnFries.GetComponent<ItemDragFF>().tableManagerFF = transform.GetComponent<TableManagerFF>();

@@ -39,7 +39,8 @@ public class TappingOnItemFF : MonoBehaviour, IPointerDownHandler
 		// have no hint.
 		ItemSpecificationsFF spec = transform.GetComponent<ItemSpecificationsFF>();
 		if(cloneOfItem == null && ((spec.isPlate && PlayerPrefs.GetInt(Constants.tappedOnPlate, 0) == 1)
-			|| ((spec.isBuger || spec.isHotDog) && PlayerPrefs.GetInt(Constants.tappedOnBurger, 0) == 1)
+			|| (spec.isBuger && PlayerPrefs.GetInt(Constants.tappedOnBurger, 0) == 1)
+			|| (spec.isHotDog && PlayerPrefs.GetInt(Constants.tappedOnHotDog, 0) == 1)
 			|| (spec.isPatty && PlayerPrefs.GetInt(Constants.tappedOnPatty, 0) == 1)
 			|| (spec.isSausage && PlayerPrefs.GetInt(Constants.tappedOnSausage, 0) == 1)))
 		{
@@ -133,7 +134,6 @@ public class TappingOnItemFF : MonoBehaviour, IPointerDownHandler
 			tableManagerFF.tappedOnPlateStartTotOfBurgerTM();
 		}
 
-		// Hot dogs share the burger flag, so tapping either one first hides both from this check.
 		if(transform.GetComponent<ItemSpecificationsFF>().isBuger && PlayerPrefs.GetInt(Constants.tappedOnBurger, 0) == 0)
 		{
 			tableManagerFF.tappedOnPlateStartTotOfBurgerTM();
@@ -141,9 +141,9 @@ public class TappingOnItemFF : MonoBehaviour, IPointerDownHandler
 			transform.parent.GetChild(0).gameObject.SetActive(false);
 		}
 
-		if(transform.GetComponent<ItemSpecificationsFF>().isHotDog && PlayerPrefs.GetInt(Constants.tappedOnBurger, 0) == 0)
+		if(transform.GetComponent<ItemSpecificationsFF>().isHotDog && PlayerPrefs.GetInt(Constants.tappedOnHotDog, 0) == 0)
 		{
-			PlayerPrefs.SetInt(Constants.tappedOnBurger, 1);
+			PlayerPrefs.SetInt(Constants.tappedOnHotDog, 1);
 			transform.parent.GetChild(0).gameObject.SetActive(false);
 		}
 

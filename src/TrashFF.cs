@@ -62,9 +62,7 @@ public class TrashFF : MonoBehaviour
     {
         if (other.transform.name != "cake plate")
         {
-            // Exit does not check isPlate, so a plate dragged away leaves the lid open and
-            // isTrashTrigger true until something else clears it.
-            if (other.GetComponent<ItemSpecificationsFF>().isCooked || other.GetComponent<ItemSpecificationsFF>().isBurned)
+            if (other.GetComponent<ItemSpecificationsFF>().isCooked || other.GetComponent<ItemSpecificationsFF>().isBurned || other.GetComponent<ItemSpecificationsFF>().isPlate)
             {
                 transform.GetComponent<Image>().sprite = trashLids[1];
                 isTrashTrigger = false;

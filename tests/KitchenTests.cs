@@ -109,6 +109,9 @@ public class KitchenTests
 
 		s.Run("click Patty", "click Sausage");
 		Assert.True(s.Get<GrillFF>("Patty Grill 1").isFilled && s.Get<GrillFF>("Sausage Grill 1").isFilled);
+		// A tap on the cooking patty's cooked look places no second patty.
+		s.Run("click \"Patty(Clone)(Clone)\"");
+		Assert.False(s.Get<GrillFF>("Patty Grill 2").isFilled);
 		s.Run("wait 6.1");
 		Assert.True(s.Get<ItemSpecificationsFF>("Patty(Clone)").isCooked);
 		s.Run("drag \"Patty(Clone)\" \"Plate(Clone)\"", "drag \"Sausage(Clone)\" \"Plate(Clone)#2\"",
@@ -211,8 +214,12 @@ public class KitchenTests
 	[Fact]
 	public void WrongOrUnfinishedItemsAreRefusedAndGoBack()
 	{
-		Session s = Kitchen().Play(1, 1).Run("click Plate", "click \"Burger Bun\"", "wait 5.6",
-			"drag \"Cola Glass 1\" \"Order 1\"", serve, "wait 0.5");
+		Session s = Kitchen().Play(1, 1).Run("click Plate", "click \"Burger Bun\"", "wait 5.6", "drag \"Cola Glass 1\" \"Order 1\"");
+		// On its way to the customer the plate passes over the bin, which is then no drop for it.
+		Collider2D plate = s.Find("Plate(Clone)").GetComponent<Collider2D>();
+		s.Get<TrashFF>("Bin").OnTriggerEnter2D(plate);
+		s.Get<TrashFF>("Bin").OnTriggerExit2D(plate);
+		s.Run(serve, "wait 0.5");
 		OrderFF order = s.Get<OrderFF>("Order 1");
 		Assert.Equal(new[] { "Burger Bun", "Patty", "Tomato" }, order.burgerDataInfo);
 		Assert.Equal(0, order.orderCompleteCount);
@@ -242,6 +249,17 @@ public class KitchenTests
 		s.Run("wait 1.2");
 		Assert.False(s.Shown("Order 1"));
 		Assert.Equal(10, Coins());
+
+		// A cake order (fries and cola) that times out leaves neither its cake nor its drink to the
+		// next customer in its place: fries and cola close that order, a hot dog order takes no cola.
+		s = Kitchen((Constants.currentLevelFF, 1)).Play(2, 0).Run("wait 65.2");
+		Random.InitState(2);
+		s.Run("click Fryer", "wait 6.6", "drag \"Cola Glass 1\" \"Order 1\"", "drag \"Fries 1\" \"Order 1\"", "wait 1.2");
+		Assert.Equal("1", s.Text("Customers Served"));
+		s = Kitchen((Constants.currentLevelFF, 1)).Play(2, 0).Run("wait 65.2");
+		Random.InitState(1);
+		s.Run("wait 6.6", "drag \"Cola Glass 1\" \"Order 1\"");
+		Assert.Equal(0, s.Get<OrderFF>("Order 1").orderCompleteCount);
 		Assert.Empty(Engine.Errors);
 	}
 
@@ -264,6 +282,7 @@ public class KitchenTests
 	public void ServedLevelCompletesSavesStarsAndProgressPaysDoubleForTheVideoAndRestarts()
 	{
 		Session s = Kitchen().Play(1, 1).Run(burger).Run(serve);
+		Assert.Equal(2, s.Get<FFGameManager>("GameManager").setTriggerOfGameManager);
 		Assert.False(s.Shown("Order 1 Burger"));
 		Assert.Empty(s.Get<OrderFF>("Order 1").burgerDataInfo);
 		s.Run("wait 6");
@@ -289,12 +308,14 @@ public class KitchenTests
 		Assert.Empty(Engine.Errors);
 	}
 
-	// Job 11: a replay leaves the progress alone; on every third level the rating is asked for
+	// Job 11: a replay leaves the progress alone, with the sound off silently; on every third level
+	// the rating is asked for
 	[Fact]
 	public void ReplayKeepsProgressAsksForARatingOnEveryThirdLevelAndGoesHome()
 	{
-		Session s = Kitchen((Constants.currentLevelFF, 3)).Play(1, 1).Run(burger).Run(serve, "wait 6");
+		Session s = Kitchen((Constants.currentLevelFF, 3), (Constants.soundSource, 0)).Play(1, 1).Run(burger).Run(serve, "wait 6");
 		Assert.True(s.Shown("Level Complete"));
+		Assert.DoesNotContain(s.Lines, l => l.EndsWith("sound level complete"));
 		Assert.Equal(3, PlayerPrefs.GetInt(Constants.currentLevelFF));
 		Assert.True(s.Shown("Rate Us Pop Up"));
 		s.Run("click \"Rate No\"");
@@ -364,6 +385,9 @@ public class KitchenTests
 		Assert.Equal(1f, Time.timeScale);
 		Assert.False(s.Shown("Pause Overlay"));
 		Assert.True(s.Shown("Order 1"));
+		// A resume before the pop-up's half second leaves the kitchen running.
+		s.Run("click Pause", "click Resume", "wait 1");
+		Assert.Equal(1f, Time.timeScale);
 		s.Run("click Pause", "wait 1", "click \"Pause Restart\"");
 		Assert.True(Asked(s, 1));
 		s.Run("click Pause", "wait 1", "click \"Pause Home\"");

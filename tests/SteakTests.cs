@@ -305,10 +305,11 @@ public class SteakTests
 	[Fact]
 	public void Job24_TimeOutShowsFailPopUpAndSavesTheLevel()
 	{
-		Session s = Start((Constants.totalCoins, 30));
+		Session s = Start((Constants.totalCoins, 30), (Constants.soundSource, 0));
 		s.Run("click \"Level 1\"", "click Play", "wait 63");
 
 		Assert.True(s.Find("Fail Overlay").activeSelf);
+		Assert.DoesNotContain(s.Lines, line => line.EndsWith("sound level fail"));
 		Assert.False(s.Find("Complete Overlay").activeSelf);
 		Assert.Equal(new[] { "0", ":01", "0", "/3", "30" },
 			new[] { "Fail Minutes", "Fail Seconds", "Fail Served", "Fail Total", "Fail Coins Text" }.Select(n => TextOf(s, n)));
@@ -320,6 +321,10 @@ public class SteakTests
 		Assert.Contains(s.Lines, line => line.Contains("scene 0 asked"));
 		Assert.True(s.Find("Level Selection").activeSelf);
 		Assert.False(s.Get<Button>("Level 2").enabled);
+
+		// A restart asks for the gameplay ad before the scene reloads.
+		s.Run("click \"Level 1\"", "click Play", "wait 63", "click \"Fail Restart\"");
+		Assert.Contains(s.Lines, line => line.EndsWith("Ad: GAMEPLAY requested, none shown"));
 		Assert.Empty(Engine.Errors);
 	}
 

@@ -365,7 +365,13 @@ namespace UnityEngine
 		public void Invoke(string methodName, float time)
 		{
 			MethodInfo method = Engine.Method(GetType(), methodName);
-			Engine.Schedule(this, time, () => method.Invoke(this, null));
+			Engine.Schedule(this, time, () => method.Invoke(this, null), (this, methodName));
+		}
+
+		/// <summary>Drops this script's pending Invokes of the named method.</summary>
+		public void CancelInvoke(string methodName)
+		{
+			Engine.Cancel((this, methodName));
 		}
 
 		public static void print(object message)

@@ -311,7 +311,7 @@ namespace UnityEngine
 
 		internal static void Cancel(object group)
 		{
-			timers.RemoveAll(t => t.group == group);
+			timers.RemoveAll(t => Equals(t.group, group));
 		}
 
 		private static void RunTimers()
