@@ -75,8 +75,7 @@ public class FFGameManager : MonoBehaviour
 
 	private void Start()
 	{
-		int @int = PlayerPrefs.GetInt(Constants.musicSource, 1);
-		if (@int == 1)
+		if (PlayerPrefs.GetInt(Constants.musicSource, 1) == 1)
 		{
 			isMusicOn = true;
 		}
@@ -85,9 +84,7 @@ public class FFGameManager : MonoBehaviour
 			isMusicOn = false;
 		}
 
-		int int2 = PlayerPrefs.GetInt (Constants.purchaseEverything, 0);
-
-		if (int2 == 1) {
+		if (PlayerPrefs.GetInt (Constants.purchaseEverything, 0) == 1) {
 			purchasedEverythingGM ();
 		}
 		levelManagerFF.DoActiveLevelSelctionDialogue();
@@ -142,9 +139,8 @@ public class FFGameManager : MonoBehaviour
 		unlockThingsManagerFF.assignRandomnumberToGameManager();
 		// The first order index is picked now but used in DelayForCoustomerIN five seconds later,
 		// so it is kept in temp.
-		int num = Random.Range(0, randomNumberForSelectOrder);
+		temp = Random.Range(0, randomNumberForSelectOrder);
 		customerCounter++;
-		temp = num;
 		Invoke("DelayForCoustomerIN", 5f);
 		// Customers 2 to 4 arrive at 20, 25 and 30 seconds, each only if the level still has one to
 		// come; later ones come as earlier orders finish.
@@ -423,7 +419,7 @@ public class FFGameManager : MonoBehaviour
 
 	private IEnumerator loadSecondCutomer(int time)
 	{
-		yield return new WaitForSeconds((float)time);
+		yield return new WaitForSeconds(time);
 		if (totalCustomers > customerCounter)
 		{
 			int randomIndex = Random.Range(0, randomNumberForSelectOrder);
@@ -434,7 +430,7 @@ public class FFGameManager : MonoBehaviour
 
 	private IEnumerator loadThirdCutomer(int time)
 	{
-		yield return new WaitForSeconds((float)time);
+		yield return new WaitForSeconds(time);
 		if (totalCustomers > customerCounter)
 		{
 			int randomIndex = Random.Range(0, randomNumberForSelectOrder);
@@ -445,7 +441,7 @@ public class FFGameManager : MonoBehaviour
 
 	private IEnumerator loadForthCutomer(int time)
 	{
-		yield return new WaitForSeconds((float)time);
+		yield return new WaitForSeconds(time);
 		if (totalCustomers > customerCounter)
 		{
 			int randomIndex = Random.Range(0, randomNumberForSelectOrder);
@@ -460,7 +456,7 @@ public class FFGameManager : MonoBehaviour
 	/// </summary>
 	private IEnumerator playAnimationOfAdButton(int time)
 	{
-		yield return new WaitForSeconds((float)time);
+		yield return new WaitForSeconds(time);
 		adButton.Stop();
 		adButton.Play();
 		int timeToPlay = Random.Range(8, 15);

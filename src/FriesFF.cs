@@ -92,10 +92,9 @@ public class FriesFF : MonoBehaviour, IPointerClickHandler
 
 	public void changeOpcityOfCookImage()
 	{
-		float num = opacityOfImageChange + 0.1f;
-		float a = opacityOfImageChange = num;
+		opacityOfImageChange += 0.1f;
 		Color color = transform.GetChild(0).GetChild(0).GetComponent<Image>().color;
-		color.a = a;
+		color.a = opacityOfImageChange;
 		transform.GetChild(0).GetChild(0).GetComponent<Image>().color = color;
 	}
 

@@ -106,11 +106,11 @@ public class GrillFF : MonoBehaviour
 		itemOnGrillForCook.transform.GetChild(0).GetComponent<UnityEngine.UI.Image>().enabled = false;
 		itemOnGrillForCook.GetComponent<ItemSpecificationsFF>().isCooked = true;
 		addItemDrageScript();
-		Animation component = itemOnGrillForCook.GetComponent<Animation>();
+		Animation anim = itemOnGrillForCook.GetComponent<Animation>();
 		// Plays the animation clip named after this grill object, so each grill needs a matching
 		// clip on the item.
-		string text = (component as Animation)[((Object)transform).name].name;
-		(component as Animation).Play(text);
+		string animName = anim[transform.name].name;
+		anim.Play(animName);
 		cookFlag = true;
 		if (isSoundOn) {
 			grillSource.PlayOneShot (cookSound, 1f);
@@ -145,11 +145,9 @@ public class GrillFF : MonoBehaviour
 	{
 		// Each tick adds 75/time to a 0-255 scale; with time counting down, e.g. 3 gives
 		// 25+37.5+75 then a divide by zero at time 0, so alpha saturates at the end.
-		float num = 75f / time;
-		opacityRatioTochangeImage += num;
+		opacityRatioTochangeImage += 75f / time;
 		Color color = itemOnGrillForCook.transform.GetChild(0).GetComponent<UnityEngine.UI.Image>().color;
-		num = opacityRatioTochangeImage / 255f;
-		color.a = num;
+		color.a = opacityRatioTochangeImage / 255f;
 		itemOnGrillForCook.transform.GetChild(0).GetComponent<UnityEngine.UI.Image>().color = color;
 	}
 

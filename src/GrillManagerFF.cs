@@ -19,8 +19,7 @@ public class GrillManagerFF : MonoBehaviour
 	public void placePattyIfPattyCanPlaceGrM(GameObject grillItem)
 	{
 		bool flag = false;
-		int num = grills.Length;
-		for (int i = 0; i < num; i++)
+		for (int i = 0; i < grills.Length; i++)
 		{
 			// A grill is taken for a patty if free, unlocked and a patty grill; otherwise the
 			// sausage test is tried for the same grill before moving on.
@@ -62,11 +61,10 @@ public class GrillManagerFF : MonoBehaviour
 
 	public void doChangesOnStoveGrM(GameObject itemForPlacement)
 	{
-		int num = grills.Length;
-		for (int i = 0; i < num; i++)
+		for (int i = 0; i < grills.Length; i++)
 		{
 			// Only the first grill whose item allows changes is cleared per call.
-			if (!(grills[i].GetComponent<GrillFF>().itemOnGrillForCook != null) || !grills[i].GetComponent<GrillFF>().itemOnGrillForCook.GetComponent<ItemSpecificationsFF>().canDoChangesOnGrill)
+			if (grills[i].GetComponent<GrillFF>().itemOnGrillForCook == null || !grills[i].GetComponent<GrillFF>().itemOnGrillForCook.GetComponent<ItemSpecificationsFF>().canDoChangesOnGrill)
 			{
 				continue;
 			}
@@ -84,9 +82,8 @@ public class GrillManagerFF : MonoBehaviour
 
 	public void autoTrashOn()
 	{
-		int num = grills.Length;
 		isAutoTrash = true;
-		for (int i = 0; i < num; i++)
+		for (int i = 0; i < grills.Length; i++)
 		{
 			if (grills[i].GetComponent<GrillFF>().itemOnGrillForCook != null && grills[i].GetComponent<GrillFF>().itemOnGrillForCook.GetComponent<ItemSpecificationsFF>().isBurned)
 			{

@@ -308,7 +308,6 @@ public class OrderFF : MonoBehaviour {
 		requiredInfoTosendBackForCalculation [0] = time;
 		float timeForCalculation = time;
 		while (true) {
-			float timeForDivision = time;
 			// fillAmount goes from 1 down to 0; e.g. 15 s left of 30 gives 0.5.
 			float timeForFillImage = time/timeForCalculation;
 			this.transform.GetChild (0).GetChild (0).GetComponent<Image> ().fillAmount = timeForFillImage;

@@ -50,8 +50,7 @@ public class TableManagerFF : MonoBehaviour
 	/// </summary>
 	public void friesCookedTM()
 	{
-		int l = (int)fries.Length;
-		for(int i=0; i<l; i++)
+		for(int i=0; i<fries.Length; i++)
 		{
 			if(fries[i].activeSelf == false)
 			{
@@ -114,8 +113,7 @@ public class TableManagerFF : MonoBehaviour
 	/// </summary>
 	public bool canCookFriesTM()
 	{
-		int l = (int)fries.Length;
-		for(int i=0; i<l; i++)
+		for(int i=0; i<fries.Length; i++)
 		{
 			if(fries[i].activeSelf == false)
 			{

@@ -97,8 +97,7 @@ public class UnlockThingsManagerFF : MonoBehaviour {
             {
                 if (i > 0)
                 {
-                    int newI = i - 1;
-                    ffGameManager.randomNumberForSelectOrder = unlockThings[newI].GetComponent<UnlockThingsFF>().randomNumberForOrder;
+                    ffGameManager.randomNumberForSelectOrder = unlockThings[i - 1].GetComponent<UnlockThingsFF>().randomNumberForOrder;
 
                 }
                 else
