@@ -69,7 +69,7 @@ public class FFGameManager : MonoBehaviour
 
 	private int miniEarn;
 
-	private int temp;
+	private int firstOrderIndex;
 
 	public bool cameFromLevelComplete;
 
@@ -138,8 +138,8 @@ public class FFGameManager : MonoBehaviour
 		uiManagerFF.setTotalCustomersCoinsUM(totalCustomers);
 		unlockThingsManagerFF.assignRandomnumberToGameManager();
 		// The first order index is picked now but used in DelayForCoustomerIN five seconds later,
-		// so it is kept in temp.
-		temp = Random.Range(0, randomNumberForSelectOrder);
+		// so it is kept in firstOrderIndex.
+		firstOrderIndex = Random.Range(0, randomNumberForSelectOrder);
 		customerCounter++;
 		Invoke("DelayForCoustomerIN", 5f);
 		// Customers 2 to 4 arrive at 20, 25 and 30 seconds, each only if the level still has one to
@@ -168,7 +168,7 @@ public class FFGameManager : MonoBehaviour
 		}
 		else
 		{
-			orderManagerFF.loadOrderOM(JsonDataHandler.orderDataFF["Orders List"][temp], 0);
+			orderManagerFF.loadOrderOM(JsonDataHandler.orderDataFF["Orders List"][firstOrderIndex], 0);
 		}
 	}
 
@@ -240,8 +240,8 @@ public class FFGameManager : MonoBehaviour
 		else if (totalCustomers > customerCounter)
 		{
 			customerCounter++;
-			int num = Random.Range(0, randomNumberForSelectOrder);
-			orderManagerFF.loadOrderOM(JsonDataHandler.orderDataFF["Orders List"][num], orderNumber);
+			int randomIndex = Random.Range(0, randomNumberForSelectOrder);
+			orderManagerFF.loadOrderOM(JsonDataHandler.orderDataFF["Orders List"][randomIndex], orderNumber);
 		}
 	}
 
@@ -263,8 +263,8 @@ public class FFGameManager : MonoBehaviour
 		else if (totalCustomers > customerCounter)
 		{
 			customerCounter++;
-			int num = Random.Range(0, randomNumberForSelectOrder);
-			orderManagerFF.loadOrderOM(JsonDataHandler.orderDataFF["Orders List"][num], orderNumber);
+			int randomIndex = Random.Range(0, randomNumberForSelectOrder);
+			orderManagerFF.loadOrderOM(JsonDataHandler.orderDataFF["Orders List"][randomIndex], orderNumber);
 		}
 	}
 
@@ -278,12 +278,12 @@ public class FFGameManager : MonoBehaviour
 		isFirstGameOver = false;
 		PlayerPrefs.SetInt("levelFF" + currentLevel + "AchievedStars", uiManagerFF.getAchievedStars());
 		levelManagerFF.levels[currentLevel].GetComponent<LevelFF>().achievedStars = uiManagerFF.getAchievedStars();
-		int[] array = new int[5];
-		array[0] = totalCustomers;
-		array[1] = updateCutomerCounter;
-		array[2] = uiManagerFF.getTimeMinutes();
-		array[3] = uiManagerFF.getTimeSeconds();
-		array[4] = uiManagerFF.getAchievedStars();
+		int[] levelInfo = new int[5];
+		levelInfo[0] = totalCustomers;
+		levelInfo[1] = updateCutomerCounter;
+		levelInfo[2] = uiManagerFF.getTimeMinutes();
+		levelInfo[3] = uiManagerFF.getTimeSeconds();
+		levelInfo[4] = uiManagerFF.getAchievedStars();
 		// Progress advances only the first time a level is won in time; replays and time-outs
 		// leave the saved level alone.
 		if (!levelManagerFF.levels[currentLevel].GetComponent<LevelFF>().levelIsPlayed && !isTimeOut && updateCutomerCounter > 0)
@@ -295,11 +295,11 @@ public class FFGameManager : MonoBehaviour
 		// A level with no served customers counts as failed even if time did not run out.
 		if (isTimeOut || updateCutomerCounter == 0)
 		{
-			levelManagerFF.levelFailLM(array);
+			levelManagerFF.levelFailLM(levelInfo);
 		}
 		else
 		{
-			levelManagerFF.levelCompleteLM(array);
+			levelManagerFF.levelCompleteLM(levelInfo);
 		}
 	}
 

@@ -93,12 +93,12 @@ public class GameManager : MonoBehaviour
 	{
 		PlayerPrefs.SetInt("level" + currentLevel + "AchievedStars", uiManager.getAchievedStars());
 		levelManager.levels[currentLevel].GetComponent<Level>().achievedStars = uiManager.getAchievedStars();
-		int[] array = new int[5];
-		array[0] = totalCustomers;
-		array[1] = updateCutomerCounter;
-		array[2] = uiManager.getTimeMinutes();
-		array[3] = uiManager.getTimeSeconds();
-		array[4] = uiManager.getAchievedStars();
+		int[] levelInfo = new int[5];
+		levelInfo[0] = totalCustomers;
+		levelInfo[1] = updateCutomerCounter;
+		levelInfo[2] = uiManager.getTimeMinutes();
+		levelInfo[3] = uiManager.getTimeSeconds();
+		levelInfo[4] = uiManager.getAchievedStars();
 		// Progress advances only the first time a level is won in time; replays and time-outs
 		// leave the saved level alone.
 		if (!levelManager.levels[currentLevel].GetComponent<Level>().levelIsPlayed && !isTimeOut && updateCutomerCounter > 0)
@@ -110,11 +110,11 @@ public class GameManager : MonoBehaviour
 		// A level with no served customers counts as failed even if time did not run out.
 		if (isTimeOut || updateCutomerCounter == 0)
 		{
-			levelManager.levelFailLM(array);
+			levelManager.levelFailLM(levelInfo);
 		}
 		else
 		{
-			levelManager.levelCompleteLM(array);
+			levelManager.levelCompleteLM(levelInfo);
 		}
 	}
 

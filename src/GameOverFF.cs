@@ -45,8 +45,8 @@ public class GameOverFF : MonoBehaviour
 	{
 		GoogelAnalyticsFireBase.FireCustomSreenEvent("GameOver");
 
-		int i = PlayerPrefs.GetInt(Constants.soundSource, 1);
-		if(i == 1)
+		int sound = PlayerPrefs.GetInt(Constants.soundSource, 1);
+		if(sound == 1)
 		{
 			isSoundOn = true;
 		}
@@ -273,17 +273,17 @@ public class GameOverFF : MonoBehaviour
 	/// </summary>
 	public void runAd()
 	{
-		int i = PlayerPrefs.GetInt("AdCounter", 0);
+		int adCounter = PlayerPrefs.GetInt("AdCounter", 0);
 
-		if(i>3)
+		if(adCounter>3)
 		{
-			i = 0;
+			adCounter = 0;
 
 			callRateUsDialogue();
 		}
 
-		i++;
-		PlayerPrefs.SetInt("AdCounter", i);
+		adCounter++;
+		PlayerPrefs.SetInt("AdCounter", adCounter);
 	}
 
 	public void callRateUsDialogue()

@@ -38,7 +38,7 @@ void Start()
  /// </summary>
  public void placeItemOnGrillGrM(GameObject dropedItem)
  {
-	bool flag = false;
+	bool isPlaced = false;
 	for(int i = 0; i < grills.Length; i++)
 	{
 	  if(!grills[i].GetComponent<Grill>().isFilled && grills[i].GetComponent<GrillTriggerScript>().isTrigger)
@@ -52,7 +52,7 @@ void Start()
 			// before the item is registered on it.
 			grills[i].GetComponent<GrillTriggerScript>().isTrigger = false;
 			grills[i].GetComponent<Grill>().ItemOnGrill(dropedItem);
-			flag = true;
+			isPlaced = true;
 			break;
 		   }
 	  
@@ -60,7 +60,7 @@ void Start()
 	  
 	}
 	
-	if(!flag)
+	if(!isPlaced)
 	{
 	  gameManager.placeItemOnOriginalPlcaeGM(dropedItem);
 	}

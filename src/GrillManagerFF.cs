@@ -18,7 +18,7 @@ public class GrillManagerFF : MonoBehaviour
 
 	public void placePattyIfPattyCanPlaceGrM(GameObject grillItem)
 	{
-		bool flag = false;
+		bool isPlaced = false;
 		for (int i = 0; i < grills.Length; i++)
 		{
 			// A grill is taken for a patty if free, unlocked and a patty grill; otherwise the
@@ -31,16 +31,16 @@ public class GrillManagerFF : MonoBehaviour
 				}
 				changeSizeOFMeat(i, grillItem);
 				grills[i].GetComponent<GrillFF>().placeSausageOnGrill(grillItem);
-				flag = true;
+				isPlaced = true;
 				break;
 			}
 			changeSizeOFMeat(i, grillItem);
 			grills[i].GetComponent<GrillFF>().placePattyOnGrill(grillItem);
-			flag = true;
+			isPlaced = true;
 			break;
 		}
 		// With no suitable grill free, the dragged item is destroyed rather than left on screen.
-		if (!flag)
+		if (!isPlaced)
 		{
 			Object.Destroy(grillItem);
 		}

@@ -28,8 +28,8 @@ public class UnlockThingsFF : MonoBehaviour, IPointerClickHandler
     public bool totrialOff;
     void Start()
     {
-        int value2 = PlayerPrefs.GetInt(Constants.soundSource, 1);
-        if (value2 == 1)
+        int soundStatus = PlayerPrefs.GetInt(Constants.soundSource, 1);
+        if (soundStatus == 1)
         {
             isSoundOn = true;
         }

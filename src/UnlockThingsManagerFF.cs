@@ -19,8 +19,8 @@ public class UnlockThingsManagerFF : MonoBehaviour {
     public bool isSoundOn;
     void Start()
     {
-        int value2 = PlayerPrefs.GetInt(Constants.soundSource, 1);
-        if (value2 == 1)
+        int soundStatus = PlayerPrefs.GetInt(Constants.soundSource, 1);
+        if (soundStatus == 1)
         {
             isSoundOn = true;
         }
