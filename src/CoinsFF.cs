@@ -56,20 +56,20 @@ public class CoinsFF : MonoBehaviour
 
     public void addCoins(int[] information)
     {
-        float timeLeft = information[0];
-        float timeUsed = information[1];
-        int totalCoinWithite = information[2];
+        float timeOfOrder = information[0];
+        float timeLeft = information[1];
+        int orderCoins = information[2];
         // Integer division drops the odd coin: 7 gives 3.
-        int coinsToDeduct = totalCoinWithite / 2;
+        int coinsToDeduct = orderCoins / 2;
         int finalCoins = 0;
 
-        // Full coins need timeUsed at least half of timeLeft; 30 of 60 pays all, 20 of 60 pays
-        // half. A timeLeft of 0 divides by zero in float.
-        float timeUsePercentange = (timeUsed / timeLeft) * 100;
+        // Full coins need at least half of the order's time left; 30 of 60 pays all, 20 of 60 pays
+        // half. A timeOfOrder of 0 divides by zero in float.
+        float timeLeftPercentage = (timeLeft / timeOfOrder) * 100;
 
-        if (timeUsePercentange >= 50)
+        if (timeLeftPercentage >= 50)
         {
-            finalCoins = totalCoinWithite;
+            finalCoins = orderCoins;
         }
 
         else

@@ -135,9 +135,8 @@ public void reStartGame()
 {
  Time.timeScale = 1f;
 
- // The name is inverted: true here means RemoveAds is 0, so the ad is scheduled.
- bool areAdsRemoved = PlayerPrefs.GetInt("RemoveAds") == 0;
- if(areAdsRemoved)
+ bool areAdsShown = PlayerPrefs.GetInt("RemoveAds") == 0;
+ if(areAdsShown)
  {
 	// Called at once: LoadLevel reloads the scene this object is in, so a delayed call would never fire.
 	AdsDelayCallback(); 

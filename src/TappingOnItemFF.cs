@@ -50,7 +50,7 @@ public class TappingOnItemFF : MonoBehaviour, IPointerDownHandler
 	
 	public void OnPointerDown(PointerEventData eventData)
 	{
-		// The copy carries this component too, and line 391 points its cloneOfItem at itself.
+		// The copy carries this component too, and below its cloneOfItem is pointed at itself.
 		cloneOfItem = Instantiate(this.gameObject, transform.position, Quaternion.identity) as GameObject;
 
 		cloneOfItem.GetComponent<UnityEngine.UI.Image>().sprite = transform.GetComponent<ItemSpecificationsFF>().normalImage;

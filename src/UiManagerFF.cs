@@ -23,7 +23,7 @@ public class UiManagerFF : MonoBehaviour
     //Coins Calculation
     public void addCoinsUM(int[] coinsOfOrders)
     {
-        // Expects [timeLeft, timeUsed, coins] in this order.
+        // Expects [timeOfOrder, timeLeft, coins] in this order.
         coins.GetComponent<CoinsFF>().addCoins(coinsOfOrders);
     }
 
