@@ -30,7 +30,6 @@ public class KitchenTests
 		return session.Lines.Any(l => l.Contains("] scene " + scene + " asked"));
 	}
 
-	// Job 1
 	[Fact]
 	public void StartRestoresLevelsStarsShopUnlocksCoinsAndMusic()
 	{
@@ -49,7 +48,6 @@ public class KitchenTests
 		Assert.Empty(Engine.Errors);
 	}
 
-	// Job 2
 	[Fact]
 	public void PickingALevelPlaysTheLoadingDoorsThenShowsItsTargets()
 	{
@@ -66,7 +64,6 @@ public class KitchenTests
 		Assert.Empty(Engine.Errors);
 	}
 
-	// Job 3
 	[Fact]
 	public void PlayStartsTheClockAndCustomersArriveAt5_20_25And30Seconds()
 	{
@@ -97,7 +94,7 @@ public class KitchenTests
 		Assert.Empty(Engine.Errors);
 	}
 
-	// Job 4, and a topping is refused until the meat lies on the plate
+	// A topping is refused until the meat lies on the plate
 	[Fact]
 	public void BurgerAndHotDogAreBuiltOnPlatesOfTheirKind()
 	{
@@ -125,7 +122,7 @@ public class KitchenTests
 		Assert.Empty(Engine.Errors);
 	}
 
-	// Jobs 4 and 9: left on the grill the patty burns; the plate refuses it, the bin takes it and plates
+	// Left on the grill the patty burns; the plate refuses it, the bin takes it and plates
 	[Fact]
 	public void BurnedPattyIsRefusedByThePlateAndTheBinTakesItAndPlatesForTenCoins()
 	{
@@ -150,7 +147,6 @@ public class KitchenTests
 		Assert.Empty(Engine.Errors);
 	}
 
-	// Job 9
 	[Fact]
 	public void AutoTrashBinsBurnedMeatByItselfForFree()
 	{
@@ -162,7 +158,6 @@ public class KitchenTests
 		Assert.Empty(Engine.Errors);
 	}
 
-	// Job 5
 	[Fact]
 	public void FryerCooksFriesIntoEveryFreeSlot()
 	{
@@ -180,7 +175,6 @@ public class KitchenTests
 		Assert.Empty(Engine.Errors);
 	}
 
-	// Jobs 6 and 7
 	[Fact]
 	public void ServedDrinkAndFriesClearTheOrderPayAndBringTheNextCustomerAndTheGlassRefills()
 	{
@@ -210,7 +204,7 @@ public class KitchenTests
 		Assert.Empty(Engine.Errors);
 	}
 
-	// Job 7: a wrong item or an unfinished burger is refused and goes back
+	// A wrong item or an unfinished burger is refused and goes back
 	[Fact]
 	public void WrongOrUnfinishedItemsAreRefusedAndGoBack()
 	{
@@ -231,7 +225,6 @@ public class KitchenTests
 		Assert.Empty(Engine.Errors);
 	}
 
-	// Job 8
 	[Fact]
 	public void CakeOrderClosesOnlyOnceTheCakeIsServed()
 	{
@@ -263,7 +256,6 @@ public class KitchenTests
 		Assert.Empty(Engine.Errors);
 	}
 
-	// Job 10
 	[Fact]
 	public void TimePowerUpsAddAMinuteAndStopTheClock()
 	{
@@ -277,7 +269,7 @@ public class KitchenTests
 		Assert.Empty(Engine.Errors);
 	}
 
-	// Jobs 7 and 11: the served burger pays; the level completes, saves, pays the video, restarts
+	// The served burger pays; the level completes, saves, pays the video, restarts
 	[Fact]
 	public void ServedLevelCompletesSavesStarsAndProgressPaysDoubleForTheVideoAndRestarts()
 	{
@@ -308,7 +300,7 @@ public class KitchenTests
 		Assert.Empty(Engine.Errors);
 	}
 
-	// Job 11: a replay leaves the progress alone, with the sound off silently; on every third level
+	// A replay leaves the progress alone, with the sound off silently; on every third level
 	// the rating is asked for
 	[Fact]
 	public void ReplayKeepsProgressAsksForARatingOnEveryThirdLevelAndGoesHome()
@@ -325,7 +317,7 @@ public class KitchenTests
 		Assert.Empty(Engine.Errors);
 	}
 
-	// Job 11: customers whose time runs out leave unpaid; the clock running out fails the level,
+	// Customers whose time runs out leave unpaid; the clock running out fails the level,
 	// once, though a customer waiting on a cake leaves later
 	[Fact]
 	public void TimedOutCustomersLeaveUnpaidAndTimeUpFailsTheLevelOnce()
@@ -354,7 +346,7 @@ public class KitchenTests
 		Assert.Empty(Engine.Errors);
 	}
 
-	// Job 11: served fast, no more customers come than the level has, and it ends once
+	// Served fast, no more customers come than the level has, and it ends once
 	[Fact]
 	public void LevelWonWithTwoServedFastBringsNoExtraCustomerAndEndsOnce()
 	{
@@ -369,7 +361,6 @@ public class KitchenTests
 		Assert.Empty(Engine.Errors);
 	}
 
-	// Job 12
 	[Fact]
 	public void PauseFreezesTheKitchenUntilResumeAndLeadsToARestartOrHome()
 	{
@@ -396,7 +387,7 @@ public class KitchenTests
 		Assert.Empty(Engine.Errors);
 	}
 
-	// Job 13, and not enough coins buys nothing; "unlock everything" asks billing and is never
+	// Not enough coins buys nothing; "unlock everything" asks billing and is never
 	// paid; the onion's cover keeps it until it is bought
 	[Fact]
 	public void ShopSellsItemsFinishedLevelsMadeAvailableOnlyForEnoughCoins()
@@ -434,7 +425,7 @@ public class KitchenTests
 		Assert.Empty(Engine.Errors);
 	}
 
-	// Job 13: with every shop item bought, every order can come (orders 7-9 want orange juice)
+	// With every shop item bought, every order can come (orders 7-9 want orange juice)
 	[Fact]
 	public void EveryOrderCanComeWithEveryShopItemBought()
 	{
@@ -444,7 +435,7 @@ public class KitchenTests
 		Assert.Empty(Engine.Errors);
 	}
 
-	// Job 14, and not enough coins shows the pop-up
+	// Not enough coins shows the pop-up
 	[Fact]
 	public void UpgradeStoreSellsLevelsAndClosingItAppliesThem()
 	{
@@ -472,7 +463,6 @@ public class KitchenTests
 		Assert.Empty(Engine.Errors);
 	}
 
-	// Job 15
 	[Fact]
 	public void GuideLeadsStepByStepUntilTheFirstFriesAndNeverAgain()
 	{
@@ -506,7 +496,6 @@ public class KitchenTests
 		Assert.Empty(Engine.Errors);
 	}
 
-	// Job 16
 	[Fact]
 	public void EscapeGoesHome()
 	{

@@ -31,16 +31,17 @@ public class SteakTests
 		return Engine.AllObjects().Count(go => go.name == name);
 	}
 
-	// A placed plate and food put on the grills end the first three tutorial steps (Job23's test);
-	// nothing ends the steak cook step, which waits for serving (the steakhouse has no order code).
-	// Saving them leaves the hand to the step a test is about.
+	// A placed plate and food put on the grills end the first three tutorial steps
+	// (PlacingThePlateAndGrillingEndTheirSteps); nothing ends the steak cook step, which waits for
+	// serving (the steakhouse has no order code). Saving them leaves the hand to the step a test is
+	// about.
 	private static readonly (string, int)[] firstStepsDone =
 	{
 		(Constants.platePlaceTotrial, 1), (Constants.steakTotrial, 1), (Constants.vegiTotrial, 1), (Constants.steakCookTotrial, 1),
 	};
 
 	[Fact]
-	public void Job17_StartShowsSavedLevelsStarsAndUnlocks()
+	public void StartShowsSavedLevelsStarsAndUnlocks()
 	{
 		Session s = Start((Constants.currentLevel, 2), ("level0AchievedStars", 3), ("level1AchievedStars", 1),
 			("Rice Bowl Unlocked", 1), ("Steak Grid 3 Unlocked", 1), ("Espetada Grill 2 Unlocked", 1));
@@ -64,7 +65,7 @@ public class SteakTests
 	}
 
 	[Fact]
-	public void Job18_PickLevelShowsTargetThenPlayStartsClockAndCustomers()
+	public void PickLevelShowsTargetThenPlayStartsClockAndCustomers()
 	{
 		Session s = Start((Constants.totalCoins, 120));
 		s.Run("click \"Level 1\"");
@@ -85,7 +86,7 @@ public class SteakTests
 	}
 
 	[Fact]
-	public void Job19_FoodCooksBecomesDraggableThenBurnsAndAutoTrashBinsIt()
+	public void FoodCooksBecomesDraggableThenBurnsAndAutoTrashBinsIt()
 	{
 		Session s = Start();
 		s.Run("click \"Level 1\"", "click Play", "drag Steak \"Steak Grid 1\"", "drag Tomato \"Vege Grid 1\"", "drag Espetada \"Espetada Grid 1\"");
@@ -117,7 +118,7 @@ public class SteakTests
 	[Theory]
 	[InlineData("Vege Grid 1", false)]
 	[InlineData("Steak Grid 1", true)]
-	public void Job19_SteakDroppedWhereItCannotCookGoesBack(string grill, bool full)
+	public void SteakDroppedWhereItCannotCookGoesBack(string grill, bool full)
 	{
 		Session s = Start();
 		s.Run("click \"Level 1\"", "click Play");
@@ -135,7 +136,7 @@ public class SteakTests
 	}
 
 	[Fact]
-	public void Job20_BinningChargesCoinsFreesGrillAndEndsBurnTutorial()
+	public void BinningChargesCoinsFreesGrillAndEndsBurnTutorial()
 	{
 		Session s = Start(firstStepsDone.Append((Constants.totalCoins, 50)).ToArray());
 		s.Run("click \"Level 1\"", "click Play", "drag Steak \"Steak Grid 1\"", "wait 14.5");
@@ -163,7 +164,7 @@ public class SteakTests
 	}
 
 	[Fact]
-	public void Job21_TraySlotLightsOnlyForItsPlateAndKeepsIt()
+	public void TraySlotLightsOnlyForItsPlateAndKeepsIt()
 	{
 		Session s = Start((Constants.totalCoins, 50));
 		s.Run("click \"Level 1\"", "click Play", "drag Plate \"Plate Tray 1\"", "drag Plate \"Espetada Tray 1\"", "drag \"Espetada Plate\" \"Espetada Tray 2\"");
@@ -191,7 +192,7 @@ public class SteakTests
 	}
 
 	[Fact]
-	public void Job22_LevelsUnlockItemsAndOkBuysAGrillWhenCoinsAllow()
+	public void LevelsUnlockItemsAndOkBuysAGrillWhenCoinsAllow()
 	{
 		Session s = Start((Constants.currentLevel, 2), (Constants.totalCoins, 350));
 		Assert.False(s.Get<ItemDrag>("Rice Bowl").enabled);
@@ -238,7 +239,7 @@ public class SteakTests
 	[InlineData("PlatePlaceTotrial SteakTotrial", 0, "Vege Grid 1", "Tomato Spot")]
 	[InlineData("PlatePlaceTotrial SteakTotrial VegiTotrial", 0, null, null)]
 	[InlineData("PlatePlaceTotrial SteakTotrial VegiTotrial", 1, "Rice Bowl Spot", "Rice Bowl Spot")]
-	public void Job23_TutorialHandShowsTheNextStep(string done, int levelsDone, string first, string second)
+	public void TutorialHandShowsTheNextStep(string done, int levelsDone, string first, string second)
 	{
 		Session s = Start(done.Split(' ', System.StringSplitOptions.RemoveEmptyEntries).Select(key => (key, 1))
 			.Append((Constants.currentLevel, levelsDone)).ToArray());
@@ -257,7 +258,7 @@ public class SteakTests
 	/// <summary>A plate put on its slot ends the plate step (the hand goes on to the steak step); a
 	/// steak and a vegetable put on their grills end the grill steps, so the next start shows no hand.</summary>
 	[Fact]
-	public void Job23_PlacingThePlateAndGrillingEndTheirSteps()
+	public void PlacingThePlateAndGrillingEndTheirSteps()
 	{
 		Session s = Start();
 		s.Run("click \"Level 1\"", "click Play", "drag Plate \"Plate Tray 1\"");
@@ -284,7 +285,7 @@ public class SteakTests
 	}
 
 	[Fact]
-	public void Job24_PauseFreezesTheClockUntilResume()
+	public void PauseFreezesTheClockUntilResume()
 	{
 		Session s = Start();
 		s.Run("click \"Level 1\"", "click Play", "wait 2", "click Pause", "wait 1");
@@ -303,7 +304,7 @@ public class SteakTests
 	}
 
 	[Fact]
-	public void Job24_TimeOutShowsFailPopUpAndSavesTheLevel()
+	public void TimeOutShowsFailPopUpAndSavesTheLevel()
 	{
 		Session s = Start((Constants.totalCoins, 30), (Constants.soundSource, 0));
 		s.Run("click \"Level 1\"", "click Play", "wait 63");
@@ -329,7 +330,7 @@ public class SteakTests
 	}
 
 	[Fact]
-	public void Job25_AddMinuteAndStopTheClock()
+	public void AddMinuteAndStopTheClock()
 	{
 		Session s = Start();
 		s.Run("click \"Level 1\"", "click Play", "wait 2", "click \"Add Minute\"");
