@@ -9,8 +9,8 @@ public class ItemSpecificationsFF : MonoBehaviour {
 	/// These fields hide Object.name and Component.tag, so code using name or tag on this component
 	/// gets these strings instead.
 	/// </summary>
-	public string name;
-	public string tag;
+	public new string name;
+	public new string tag;
 	public string category;
 	public Sprite normalImage;
 	public Sprite cookImage;

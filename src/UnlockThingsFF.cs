@@ -4,7 +4,6 @@ using UnityEngine.UI;
 using UnityEngine.SocialPlatforms;
 
 using UnityEngine.EventSystems;
-using UnityEngine.UI;
 public class UnlockThingsFF : MonoBehaviour, IPointerClickHandler
 {
     public UnlockThingsManagerFF unlockThingsManagerFF;
