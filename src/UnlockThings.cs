@@ -101,7 +101,7 @@ public class UnlockThings : MonoBehaviour,IPointerClickHandler {
 		   PlayerPrefs.GetInt ("Steak Grid 4 Unlocked", 0) == Constants.trueValue &&
 		   PlayerPrefs.GetInt ("Steak Grid 5 Unlocked", 0) == Constants.trueValue &&
 		   PlayerPrefs.GetInt ("Steak Grid 6 Unlocked", 0) == Constants.trueValue &&
-		   PlayerPrefs.GetInt ("Espetada Grill 2 Unlocked", 0) == 1&&
+		   PlayerPrefs.GetInt ("Espetada Grill 2 Unlocked", 0) == Constants.trueValue &&
 		   PlayerPrefs.GetInt ("Espetada Grill 3 Unlocked", 0) == Constants.trueValue &&
 		   PlayerPrefs.GetInt ("Glass 1 Unlocked", 0) == Constants.trueValue &&
 		   PlayerPrefs.GetInt ("Glass 2 Unlocked", 0) == Constants.trueValue &&

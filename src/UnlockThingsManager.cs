@@ -93,7 +93,7 @@ public class UnlockThingsManager : MonoBehaviour {
         //create stove
         for (int i = 10; i < 17; i++)
         {
-            if (PlayerPrefs.GetInt(unlockThings[i].name + " Unlocked", 0) == 1)
+            if (PlayerPrefs.GetInt(unlockThings[i].name + " Unlocked", 0) == Constants.trueValue)
             {
                 unlockThings[i].GetComponent<UnlockThings>().unlockStove();
             }
